@@ -1,0 +1,27 @@
+namespace Pellazo.Blazor.Components.Bootstrap;
+
+using Models.ViewModels.Bootstrap;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+
+public class BsBreadcrumb : Abstractions.Breadcrumb<BsBreadcrumbViewModel>
+{
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    {
+        if (!EffectiveViewModel.IsVisible)
+        {
+            return;
+        }
+        __builder.OpenElement(0, "nav");
+        __builder.AddAttribute(1, "aria-label", "breadcrumb");
+        __builder.AddAttribute(2, "class", EffectiveViewModel.FullCssClasses);
+        __builder.AddAttribute(3, "id", EffectiveViewModel.Id);
+        __builder.AddAttribute(4, "style", EffectiveViewModel.Styles);
+        __builder.AddMultipleAttributes(5, AdditionalAttributes);
+        __builder.OpenElement(6, "ol");
+        __builder.AddAttribute(7, "class", "breadcrumb");
+        __builder.AddContent(8, ChildContent);
+        __builder.CloseElement();
+        __builder.CloseElement();
+    }
+}

@@ -1,0 +1,4 @@
+global using Pellazo.Blazor.Utils.Common;
+global using System.ComponentModel.DataAnnotations;
+global using Pellazo.Blazor.Enumerations.FontAwesome;
+global using Pellazo.Blazor.Utils.Bootstrap;

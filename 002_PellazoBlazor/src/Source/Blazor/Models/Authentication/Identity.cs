@@ -1,0 +1,3 @@
+namespace Pellazo.Blazor.Models.Authentication;
+
+public sealed class Identity : GuidDisplayNameObject;

@@ -1,0 +1,3 @@
+namespace Pellazo.Blazor.Models.Common;
+
+public sealed record BreadcrumbItem(string Icon, string Text, string Path);

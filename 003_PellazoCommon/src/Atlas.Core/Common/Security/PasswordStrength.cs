@@ -1,0 +1,10 @@
+namespace Pellazo.Common.Security;
+
+public enum PasswordStrength {
+    None = 0,
+    VeryLow = 1,
+    Low = 2,
+    Medium = 3,
+    High = 4,
+    VeryHigh = 5,
+}

@@ -1,0 +1,11 @@
+namespace Pellazo.Common.Text;
+
+public enum StringCaseType {
+    PascalCase,
+    CamelCase,
+    SnakeCase,
+    ScreamingSnakeCase,
+    KebabCase,
+    TrainCase,
+    DotCase,
+}

@@ -1,0 +1,7 @@
+namespace Pellazo.Common.Mail;
+
+public enum EmailRecipientType {
+    To = 1,
+    Cc,
+    Bcc,
+}

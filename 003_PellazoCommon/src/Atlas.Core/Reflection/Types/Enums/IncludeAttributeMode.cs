@@ -1,0 +1,6 @@
+namespace Pellazo.Common.Reflection;
+
+public enum IncludeAttributeMode {
+    Ignore = 0,
+    OnlyIfPresentOnAny = 1,
+}

@@ -1,0 +1,5 @@
+namespace Pellazo.Common.Net.Http;
+
+public interface IClientForController {
+    string ControllerName { get; }
+}

@@ -1,0 +1,71 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using Pellazo.Common.Models;
+
+namespace Pellazo.Common.Net;
+
+public static class SqlServerDiscovery
+{
+	public static async Task<IReadOnlyList<SqlServerInstanceInfo>> DiscoverAsync(int timeoutMilliseconds = 3000, CancellationToken cancellationToken = default)
+	{
+		using var client = new UdpClient();
+
+		client.EnableBroadcast = true;
+
+		var request = new byte[] { 0x03 };
+
+		await client.SendAsync(request, request.Length, new IPEndPoint(IPAddress.Broadcast, 1434));
+		using var timeoutCts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
+
+		timeoutCts.CancelAfter(timeoutMilliseconds);
+
+		var results = new List<SqlServerInstanceInfo>();
+
+		while (true)
+		{
+			try
+			{
+				var response = await client.ReceiveAsync(timeoutCts.Token);
+				var payload = Encoding.ASCII.GetString(response.Buffer);
+
+				foreach (var instance in ParseBrowserResponse(payload))
+				{
+					results.Add(instance);
+				}
+			}
+			catch (OperationCanceledException) when (!cancellationToken.IsCancellationRequested)
+			{
+				break;
+			}
+		}
+
+		return [.. results.GroupBy(i => $"{i.ServerName}\\{i.InstanceName}").Select(i => i.First()).OrderBy(i => i.ServerName).ThenBy(i => i.InstanceName)];
+	}
+
+	private static IEnumerable<SqlServerInstanceInfo> ParseBrowserResponse(string payload)
+	{
+		var parts = payload.Split(';', StringSplitOptions.RemoveEmptyEntries);
+		var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+		for (int i = 0; i + 1 < parts.Length; i += 2)
+		{
+			values[parts[i]] = parts[i + 1];
+		}
+
+		if (!values.TryGetValue("ServerName", out var server) || string.IsNullOrWhiteSpace(server))
+		{
+			yield break;
+		}
+
+		values.TryGetValue("InstanceName", out var instance);
+		values.TryGetValue("Version", out var version);
+		values.TryGetValue("IsClustered", out var isClustered);
+
+		yield return new SqlServerInstanceInfo(
+			server,
+			instance,
+			version,
+			string.Equals(isClustered, "Yes", StringComparison.OrdinalIgnoreCase));
+	}
+}

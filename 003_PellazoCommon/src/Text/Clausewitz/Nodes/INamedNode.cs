@@ -1,0 +1,5 @@
+namespace Pellazo.Common.Text.Clausewitz;
+
+public interface INamedNode {
+    string Name { get; }
+}

@@ -1,0 +1,30 @@
+using System;
+using Pellazo.Desktop.WinUi.Toolbox.DataServicesBuilder.Models.Configuration;
+
+namespace Pellazo.Desktop.WinUi.Toolbox.DataServicesBuilder.Builder;
+internal sealed class NamespaceHelper
+{
+    private Project Project;
+
+    public NamespaceHelper(Project Project)
+    {
+        this.Project = Project;
+    }
+
+    internal string GetNamespaceName(ObjectType type, bool formatAsFilesystemPath)
+    {
+        return GetNamespaceName(type, null, formatAsFilesystemPath);
+    }
+
+    internal string GetNamespaceName(ObjectType type, string? objectName, bool formatAsFilesystemPath)
+    {
+        var separator = formatAsFilesystemPath ? System.IO.Path.DirectorySeparatorChar : '.';
+
+        var rootNamespaceName = formatAsFilesystemPath ? string.Empty : Project.OutputSettings.RootNamespace;
+        var dshNamespaceName = type.DddLayerName();
+        var subNamespaceName = type.PathString(separator, Project.Options.IncludeDatabaseNameInNamespace, Project.DatabaseSettings.DatabaseName, objectName);
+
+        ReadOnlySpan<string> @namespace = [rootNamespaceName, dshNamespaceName, subNamespaceName];
+        return string.Join(separator, @namespace).TrimEnd('.');
+    }
+}

@@ -1,0 +1,369 @@
+using NuGet.Frameworks;
+
+using System.Diagnostics;
+using System.Xml.Linq;
+
+using Pellazo.Common.IO;
+using Pellazo.Common.Models;
+using Pellazo.Desktop.WinUi.Toolbox.VersionManager.Models;
+using Pellazo.Desktop.WinUi.Toolbox.VersionManager.Models.Configuration;
+
+using EvaluatedVersions = System.Collections.Generic.IReadOnlyList<Pellazo.Desktop.WinUi.Toolbox.VersionManager.Models.EvaluatedVersion>;
+
+namespace Pellazo.Desktop.WinUi.Toolbox.VersionManager.Logic;
+
+internal sealed class VersionManagerWorker
+{
+    public VersionManagerWorker(Project Project, PackageSource PackageSource)
+    {
+        _projectModel = Project;
+        _packageSource = PackageSource;
+    }
+
+    private readonly Project _projectModel;
+    private readonly PackageSource _packageSource;
+
+    public async Task<EvaluationResult> EvaluateAsync(Version manualVersion, IProgress<ProgressInfo>? progress = null, CancellationToken cancellationToken = default)
+    {
+        List<EvaluatedVersion> versions = [];
+
+        ProgressInfo state = new()
+        {
+            Minimum = 0,
+            Maximum = 0,
+            Value = 0,
+            Message = "Initializing..."
+        };
+        progress?.Report(state);
+
+        DateTime now = DateTime.UtcNow;
+
+        IEnumerable<string> files = EnumerateProjectFiles(_projectModel);
+        List<string> tagNames = GetProjectTagNames(_projectModel);
+
+        state.Maximum = files.Count();
+
+        foreach (string file in files)
+        {
+            state.Value++;
+            state.Message = file;
+            progress?.Report(state);
+
+            string? csproj = FindCsprojFor(file, files);
+
+            int frameworkVersion = GetFrameworkVersionFromFile(csproj);
+
+            string trimmedFile = file.Replace(_projectModel.Directory, "", StringComparison.OrdinalIgnoreCase);
+
+            (_, List<XElement> elements) = await ParseDocumentAndGetElementsAsync(file, tagNames, cancellationToken);
+
+            foreach (XElement element in elements)
+            {
+                XAttribute? attribute = element.Attribute("version");
+
+                string? value = attribute is null ? element.Value : attribute.Value;
+
+                if (!string.IsNullOrEmpty(value) && Version.TryParse(value, out Version? current))
+                {
+                    Version target = CalculateTargetVersion(_projectModel, current, frameworkVersion, now, manualVersion);
+
+                    versions.Add(new EvaluatedVersion(trimmedFile, element.Name.ToString(), current, target));
+                }
+            }
+        }
+
+        return new EvaluationResult(versions, tagNames);
+    }
+
+    public async Task ApplyAsync(EvaluationResult evaluationResult, IProgress<ProgressInfo>? progress = null, CancellationToken cancellationToken = default)
+    {
+        ProgressInfo state = new()
+        {
+            Minimum = 0,
+            Maximum = evaluationResult.Versions.Count,
+            Value = 0,
+        };
+
+        foreach (EvaluatedVersion version in evaluationResult.Versions)
+        {
+            string file = Path.Join(_projectModel.Directory, version.File);
+
+            state.Value++;
+            state.Message = $"{file}:{version.Key}";
+            progress?.Report(state);
+
+            (XDocument document, List<XElement> elements) = await ParseDocumentAndGetElementsAsync(file, evaluationResult.TagNames, cancellationToken);
+
+            XElement element = elements.Single(e => e.Name == version.Key);
+
+            XAttribute? attribute = element.Attribute("version");
+
+            if (attribute is null)
+            {
+                element.Value = version.Target.ToString();
+            }
+            else
+            {
+                attribute.Value = version.Target.ToString();
+            }
+
+            await using FileStream stream = new(file, FileMode.Create, FileAccess.Write, FileShare.None, 32768, true);
+
+            await document.SaveAsync(stream, SaveOptions.None, cancellationToken);
+        }
+    }
+
+    public async Task<IReadOnlyList<BuildAndPublishResult>> BuildAndPublishAsync(EvaluationResult evaluationResult, IProgress<ProgressInfo>? progress = null, CancellationToken cancellationToken = default)
+    {
+        List<BuildAndPublishResult> result = [];
+
+        List<string> outputDirectories = [];
+
+        string[] csprojFiles = evaluationResult
+            .Versions
+            .Where(v => Path.GetExtension(v.File) is ".csproj")
+            .Select(v => v.File)
+            .Distinct()
+            .ToArray();
+
+        ProgressInfo bapState = new()
+        {
+            Minimum = 0,
+            Maximum = csprojFiles.Length,
+            Value = 0
+        };
+
+        foreach (string csprojFile in csprojFiles)
+        {
+            bapState.Value++;
+            bapState.Message = csprojFile;
+            progress?.Report(bapState);
+
+            string fullCsprojFile = _projectModel.Directory + csprojFile;
+            string fullFilePath = Path.Join(fullCsprojFile);
+            string outputDirectory = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(csprojFile));
+
+            outputDirectory.EnsureDirectoryExists();
+
+            outputDirectories.Add(outputDirectory);
+
+            using Process? buildProcess = StartDotnetBuildProcess(fullFilePath, outputDirectory);
+
+            if (buildProcess is null)
+            {
+                result.Add(new(fullFilePath, false, false, "Could not start build process."));
+
+                continue;
+            }
+
+            await buildProcess.WaitForExitAsync(cancellationToken);
+
+            if (buildProcess.ExitCode != 0)
+            {
+                string standardError = await buildProcess.StandardError.ReadToEndAsync(cancellationToken);
+                
+                result.Add(new(csprojFile, true, false, $"Build process exited with code {buildProcess.ExitCode}.{Environment.NewLine}'{standardError}'"));
+
+                continue;
+            }
+
+            string? packagePath = Directory.EnumerateFiles(outputDirectory, "*.nupkg", SearchOption.AllDirectories)
+                .OrderByDescending(File.GetCreationTimeUtc)
+                .FirstOrDefault();
+
+            if (packagePath is null)
+            {
+                result.Add(new(csprojFile, true, false, $"Build did not create a package."));
+
+                continue;
+            }
+
+            if(_packageSource is null)
+            {
+                result.Add(new(csprojFile, true, false, "No PackageSource specified."));
+                continue;
+            }
+
+            if(string.IsNullOrWhiteSpace(_packageSource.Key))
+            {
+                result.Add(new(csprojFile, true, false, "No Key provided for PackageSource."));
+                continue;
+            }
+
+            using Process? publishProcess = StartNugetPushProcess(packagePath, _packageSource);
+
+            if (publishProcess is null)
+            {
+                result.Add(new(csprojFile, true, false, "Could not start publish process."));
+                continue;
+            }
+
+            await publishProcess.WaitForExitAsync(cancellationToken);
+
+            if (publishProcess.ExitCode != 0)
+            {
+                string standardError = await publishProcess.StandardError.ReadToEndAsync();
+
+                result.Add(new(csprojFile, true, false, $"Publish process exited with code {publishProcess.ExitCode}.{Environment.NewLine}'{standardError}'"));
+                continue;
+            }
+
+            result.Add(new(csprojFile, true, true, null));
+        }
+
+        foreach (string outputDirectory in outputDirectories)
+        {
+            Directory.Delete(outputDirectory, true);
+        }
+
+        return result;
+    }
+
+    private static IEnumerable<string> EnumerateProjectFiles(Project project) => Directory
+        .EnumerateFiles(project.Directory, "*.csproj", SearchOption.AllDirectories)
+        .Concat(Directory.EnumerateFiles(project.Directory, "*.*manifest", SearchOption.AllDirectories))
+        .Concat(Directory.EnumerateFiles(project.Directory, "*.nuspec", SearchOption.AllDirectories))
+        .Where(file => !file.Contains(@"\.git\") && 
+                       !file.Contains(@"\.vs\") && 
+                       !file.Contains(@"\bin\")  && 
+                       !file.Contains(@"\obj\"));
+
+    private static List<string> GetProjectTagNames(Project project)
+    {
+        List<string> tagNames = [];
+        foreach (VersionVariants value in Enum.GetValues<VersionVariants>())
+        {
+            switch (value)
+            {
+                case VersionVariants.None:
+                case VersionVariants.All:
+                    continue;
+                default:
+                    if (project.AppliedTo.HasFlag(value))
+                    {
+                        tagNames.Add(value.ToString());
+                    }
+                    break;
+            }
+        }
+
+        return tagNames;
+    }
+
+    private static string? FindCsprojFor(string file, IEnumerable<string> allFiles)
+    {
+        string? directory = Path.GetDirectoryName(file);
+
+        List<string> matchingProjects = [.. allFiles
+        .Where(e => Path.GetExtension(e).Equals(".csproj", StringComparison.OrdinalIgnoreCase) &&
+                    Path.GetDirectoryName(e)!.Equals(directory, StringComparison.OrdinalIgnoreCase))
+        ];
+
+        return matchingProjects.Count switch
+        {
+            0 => null,
+            1 => matchingProjects.First(),
+            _ => matchingProjects.First(),
+        };
+    }
+
+    private static int GetFrameworkVersionFromFile(string? csprojPath)
+    {
+        if (csprojPath is null)
+        {
+            return 1;
+        }
+
+        XDocument document = XDocument.Load(csprojPath);
+
+        XElement? element = document.Root!
+            .Element("PropertyGroup");
+
+        if (element is null)
+        {
+            return 1;
+        }
+
+        XElement? targetFramework = element.Element("TargetFramework");
+
+        if (targetFramework is null)
+        {
+            return 1;
+        }
+
+        NuGetFramework framework = NuGetFramework.Parse(targetFramework.Value);
+
+        return framework.Version.Major;
+    }
+
+    private static async Task<(XDocument Document, List<XElement> Elements)> ParseDocumentAndGetElementsAsync(string file, IReadOnlyList<string> tagNames, CancellationToken cancellationToken = default)
+    {
+        using FileStream stream = file.OpenRead();
+
+        XDocument document = await XDocument.LoadAsync(stream, LoadOptions.None, cancellationToken);
+
+        HashSet<string> tagSet = new(tagNames, StringComparer.OrdinalIgnoreCase);
+
+        List<XElement> elements = document.Descendants()
+            .Where(e => tagSet.Contains(e.Name.LocalName))
+            .ToList();
+
+        return (document, elements);
+    }
+
+    private static Version CalculateTargetVersion(Project project, Version current, int frameworkVersion, DateTime dateTime, Version? manualVersion) => project.Versioning switch
+    {
+        VersionStepping.FrameworkYearMonthDay => new(frameworkVersion, dateTime.Year - 2000, dateTime.Month, dateTime.Day),
+        VersionStepping.FrameworkYearMonthDayHour => new(frameworkVersion, dateTime.Year - 2000, dateTime.Month, int.Parse($"{dateTime.Day}{dateTime.Hour:00}")),
+        VersionStepping.IncreaseBuild => new(current.Major, current.Minor, current.Build + 1, 0),
+        VersionStepping.IncreaseMajor => new(current.Major + 1, 0, 0, 0),
+        VersionStepping.IncreaseMinor => new(current.Major, current.Minor + 1, 0, 0),
+        VersionStepping.Manual => manualVersion ?? throw new InvalidOperationException("Manual version required, but not provied."),
+        VersionStepping.YearMonthDayHour => new(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour),
+        _ => throw new NotImplementedException($"VersionStepping '{project.Versioning}' is not supported."),
+    };
+
+    private static Process? StartDotnetBuildProcess(string csprojPath, string outputDirectory)
+    {
+        ProcessStartInfo startInfo = new()
+        {
+            FileName = "dotnet",
+            RedirectStandardError = true,
+            UseShellExecute = false,
+        };
+
+        startInfo.ArgumentList.Add("build");
+        startInfo.ArgumentList.Add(csprojPath);
+        startInfo.ArgumentList.Add("-c");
+        startInfo.ArgumentList.Add("Release");
+        startInfo.ArgumentList.Add("-p:GeneratePackageOnBuild=true");
+        startInfo.ArgumentList.Add($"-p:PackageOutputPath={outputDirectory}");
+
+        return Process.Start(startInfo);
+    }
+
+    private static Process? StartNugetPushProcess(string packagePath, PackageSource packageSource)
+    {
+        ProcessStartInfo startInfo = new()
+        {
+            FileName = "dotnet",
+            RedirectStandardError = true,
+            UseShellExecute = false,
+        };
+
+        startInfo.ArgumentList.Add("nuget");
+        startInfo.ArgumentList.Add("push");
+        startInfo.ArgumentList.Add(packagePath);
+        startInfo.ArgumentList.Add("--source");
+        startInfo.ArgumentList.Add(packageSource.Source ?? string.Empty);
+        startInfo.ArgumentList.Add("--api-key");
+        startInfo.ArgumentList.Add(packageSource.Key ?? string.Empty);
+
+        if (packageSource.AllowInsecureConnections)
+        {
+            startInfo.ArgumentList.Add("--allow-insecure-connections");
+        }
+
+        return Process.Start(startInfo);
+    }
+}

@@ -1,0 +1,23 @@
+using Microsoft.AspNetCore.Components.Rendering;
+using Pellazo.Razor.Components.Abstractions;
+using Pellazo.Razor.Models.ViewModels.Bootstrap;
+
+namespace Pellazo.Razor.Components.Bootstrap;
+
+public class BsButtonGroup : ButtonGroup<BsButtonGroupViewModel>
+{
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    {
+        if (IsVisible)
+        {
+            __builder.OpenElement(0, "div");
+            __builder.AddAttribute(1, "class", EffectiveViewModel.FullCssClasses);
+            __builder.AddAttribute(2, "id", EffectiveViewModel.Id);
+            __builder.AddAttribute(3, "role", "group");
+            __builder.AddAttribute(4, "aria-label", EffectiveViewModel.Label);
+            __builder.AddMultipleAttributes(5, AdditionalAttributes);
+            __builder.AddContent(6, ChildContent);
+            __builder.CloseElement();
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Pellazo.Razor.Components.Bootstrap;
+public class _Imports
+{
+    protected void Execute() { }
+}

@@ -1,0 +1,5 @@
+namespace Pellazo.Razor.Components.Unified;
+public class _Imports
+{
+    protected void Execute() { }
+}

@@ -7,7 +7,15 @@ namespace Pellazo.Common.Net;
 
 public static class SqlServerDiscovery
 {
-	public static async Task<IReadOnlyList<SqlServerInstanceInfo>> DiscoverAsync(int timeoutMilliseconds = 3000, CancellationToken cancellationToken = default)
+	/// <summary>
+	/// The SQL Server Browser's UDP port.
+	/// </summary>
+	public const int BrowserPort = 1434;
+
+	/// <summary>
+	/// Asks the SQL Server Browsers that answer at the endpoint (by default, broadcast to port 1434) for their instances.
+	/// </summary>
+	public static async Task<IReadOnlyList<SqlServerInstanceInfo>> DiscoverAsync(int timeoutMilliseconds = 3000, CancellationToken cancellationToken = default, IPEndPoint? endPoint = null)
 	{
 		using var client = new UdpClient();
 
@@ -15,7 +23,7 @@ public static class SqlServerDiscovery
 
 		var request = new byte[] { 0x03 };
 
-		await client.SendAsync(request, request.Length, new IPEndPoint(IPAddress.Broadcast, 1434));
+		await client.SendAsync(request, request.Length, endPoint ?? new IPEndPoint(IPAddress.Broadcast, BrowserPort));
 		using var timeoutCts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
 
 		timeoutCts.CancelAfter(timeoutMilliseconds);

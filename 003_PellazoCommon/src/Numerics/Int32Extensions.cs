@@ -15,7 +15,7 @@ public static class Int32Extensions
 	{
 		var range = upper - lower + 1;
 
-		return ((i + range) % range) + lower;
+		return ((i - lower) % range + range) % range + lower;
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]

@@ -16,7 +16,7 @@ public sealed class ProtectedDataHandler(string AppId, string MasterPassword = n
     private const int Iterations = 100_000;
 
     private readonly string _basePath = Path.Combine(
-        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create),
         AppId);
 
     private readonly byte[] _entropy = Encoding.UTF8.GetBytes(AppId);
@@ -95,7 +95,7 @@ public sealed class ProtectedDataHandler(string AppId, string MasterPassword = n
 
         try
         {
-            var (cipherBytes, nonce, tag) = CryptoPrimitives.EncryptAesGcm(key, plainBytes);
+            var (cipherBytes, nonce, tag) = CryptoPrimitives.EncryptAesGcm(key, plainBytes, _entropy);
             const int nonceSize = 12;
             const int tagSize = 16;
             var output = new byte[SaltSizeBytes + nonceSize + tagSize + cipherBytes.Length];

@@ -7,5 +7,5 @@ public sealed class PagedResponse<T>
 	public required int PageSize { get; init; }
 	public required long TotalCount { get; init; }
 
-	public int PageCount => (int)Math.Ceiling(TotalCount / (double)PageSize);
+	public int PageCount => PageSize <= 0 ? 0 : (int)Math.Ceiling(TotalCount / (double)PageSize);
 }

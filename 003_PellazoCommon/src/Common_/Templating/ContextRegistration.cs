@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Pellazo.Common.Templating
 {
     public static class ContextRegistration
     {
-        public static void AddEnumTable<TEnum>(TemplateRenderContext context, string tableName)
+        public static void AddEnumTable<TEnum>(this TemplateRenderContext context, string tableName)
             where TEnum : struct, Enum
         {
             ArgumentNullException.ThrowIfNull(context);
@@ -22,7 +23,7 @@ namespace Pellazo.Common.Templating
         }
 
         public static void AddFunction<TResult>(
-            TemplateRenderContext context,
+            this TemplateRenderContext context,
             string name,
             Func<TResult> func)
         {
@@ -43,7 +44,7 @@ namespace Pellazo.Common.Templating
         }
 
         public static void AddFunction<T1, TResult>(
-            TemplateRenderContext context,
+            this TemplateRenderContext context,
             string name,
             Func<T1, TResult> func)
         {
@@ -66,7 +67,7 @@ namespace Pellazo.Common.Templating
         }
 
         public static void AddFunction<T1, T2, TResult>(
-            TemplateRenderContext context,
+            this TemplateRenderContext context,
             string name,
             Func<T1, T2, TResult> func)
         {
@@ -105,6 +106,12 @@ namespace Pellazo.Common.Templating
             if (targetType.IsInstanceOfType(value))
             {
                 return value;
+            }
+
+            var numericType = Nullable.GetUnderlyingType(targetType) ?? targetType;
+            if (!numericType.IsEnum && Type.GetTypeCode(numericType) is >= TypeCode.SByte and <= TypeCode.Decimal && value is IConvertible)
+            {
+                return Convert.ChangeType(value, numericType, CultureInfo.InvariantCulture);
             }
 
             if (targetType.IsEnum && value is string s && Enum.TryParse(targetType, s, ignoreCase: true, out var enumValue))

@@ -206,17 +206,24 @@ namespace Pellazo.Common.Geometry
             return hexGeometry;
         }
 
-        public static int TranslateToInnerIndex(Point point) => TranslateToInnerIndex((int)point);
+        public static int TranslateToInnerIndex(Point point) => TranslateToInnerIndex(ToCorner(point));
         public static int TranslateToInnerIndex(Side side) => TranslateToInnerIndex((int)side);
         public static int TranslateToInnerIndex(int i) => i.GetSafeIndexFrom0to5() + 1;
 
-        public static int TranslateToOuterIndex(Point point) => TranslateToOuterIndex((int)point);
+        public static int TranslateToOuterIndex(Point point) => TranslateToOuterIndex(ToCorner(point));
         public static int TranslateToOuterIndex(Side side) => TranslateToOuterIndex((int)side);
         public static int TranslateToOuterIndex(int i) => i.GetSafeIndexFrom0to5() * 2 + (int)Point.OuterRight;
 
-        public static int TranslateToMidIndex(Point point) => TranslateToMidIndex((int)point);
+        public static int TranslateToMidIndex(Point point) => TranslateToMidIndex(ToCorner(point));
         public static int TranslateToMidIndex(Side side) => TranslateToMidIndex((int)side);
         public static int TranslateToMidIndex(int i) => i.GetSafeIndexFrom0to5() * 2 + (int)Point.MidTopRight;
+
+        /// <summary>
+        /// Gets the corner 0-5 of a point: inner points count from InnerRight, outer and mid points from OuterRight.
+        /// </summary>
+        private static int ToCorner(Point point) => point < Point.OuterRight
+            ? (int)point - (int)Point.InnerRight
+            : ((int)point - (int)Point.OuterRight) / 2;
 
         public Vector3 Center => GetPoint(Point.Center);
         public Vector3 InnerRight => GetPoint(Point.InnerRight);

@@ -15,6 +15,7 @@ public sealed record EmailRecipient(
 
     public EmailRecipientType Type { get; set; } = Type;
 
+    [System.Text.Json.Serialization.JsonIgnore]
     public MailboxAddress MailboxAddress
     {
         get => new MailboxAddress(this.Name, this.Address);

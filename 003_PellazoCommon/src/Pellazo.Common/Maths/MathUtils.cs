@@ -49,7 +49,7 @@ public static class MathUtils
     public static int GetSafeIndex(int i, int lower, int upper)
     {
         int range = (upper - lower) + 1;
-        return (((i + range) % range) + lower);
+        return ((i - lower) % range + range) % range + lower;
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]

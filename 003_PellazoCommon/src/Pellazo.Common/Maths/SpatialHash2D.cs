@@ -23,6 +23,12 @@ public sealed class SpatialHash2D<T>
 
     public void Insert(T item, Vector3 pos)
     {
+        if (_itemCells.ContainsKey(item))
+        {
+            this.Update(item, pos);
+            return;
+        }
+
         var cell = this.WorldToCell(pos);
 
         if (!_buckets.TryGetValue(cell, out var list))

@@ -199,7 +199,7 @@ public abstract class RestClientBase : IDisposable
     /// <summary>Determines whether an HTTP response should be retried.</summary>
     protected virtual bool ShouldRetry(HttpResponseMessage response, int attempt)
     {
-        if (attempt > MaxRetries + 1)
+        if (attempt > MaxRetries)
         {
             return false;
         }
@@ -216,7 +216,7 @@ public abstract class RestClientBase : IDisposable
     /// <summary>Determines whether a transport exception should be retried.</summary>
     protected virtual bool ShouldRetry(Exception ex, int attempt)
     {
-        if (attempt > MaxRetries + 1)
+        if (attempt > MaxRetries)
         {
             return false;
         }

@@ -591,6 +591,11 @@ public static class Terminal
     /// current console.
     /// </summary>
     private static readonly int HeaderMaxContentLength = WindowWidth - 4;
+
+    /// <summary>
+    /// Gets the width of the console, or 80 where the console reports no usable width.
+    /// </summary>
+    private static int WindowWidth => Console.WindowWidth < 5 ? 80 : Console.WindowWidth;
     
     /// <summary>
     /// Prints a menu line.

@@ -34,7 +34,7 @@ public readonly struct ClausewitzQuery
         => NamedCollectionNodes.FirstOrDefault(x => x.Name == name);
 
     public ClausewitzNamedCollection? SingleNamedCollection(string name)
-        => NamedCollectionNodes.Single(x => x.Name == name);
+        => NamedCollectionNodes.SingleOrDefault(x => x.Name == name);
 
     public ClausewitzNamedCollection RequireNamedCollection(string name)
         => FirstNamedCollection(name) ?? throw new KeyNotFoundException($"Required collection '{name}' was not found.");
@@ -50,7 +50,7 @@ public readonly struct ClausewitzQuery
         => NamedValueNodes.FirstOrDefault(x => x.Name == name);
 
     public ClausewitzNamedValue? SingleNamedValue(string name)
-        => NamedValueNodes.Single(x => x.Name == name);
+        => NamedValueNodes.SingleOrDefault(x => x.Name == name);
 
     public ClausewitzNamedValue RequireNamedValue(string name)
         => FirstNamedValue(name) ?? throw new KeyNotFoundException($"Required value '{name}' was not found.");

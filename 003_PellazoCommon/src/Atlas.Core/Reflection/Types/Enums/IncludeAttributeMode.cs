@@ -2,5 +2,5 @@ namespace Pellazo.Common.Reflection;
 
 public enum IncludeAttributeMode {
     Ignore = 0,
-    OnlyIfPresentOnAny = 1,
+    Any = 1,
 }

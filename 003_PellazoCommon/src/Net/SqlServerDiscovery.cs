@@ -35,7 +35,8 @@ public static class SqlServerDiscovery
 			try
 			{
 				var response = await client.ReceiveAsync(timeoutCts.Token);
-				var payload = Encoding.ASCII.GetString(response.Buffer);
+				// The reply starts with a 3-byte header: 0x05 and the length of the data.
+				var payload = Encoding.ASCII.GetString(response.Buffer, 3, Math.Max(response.Buffer.Length - 3, 0));
 
 				foreach (var instance in ParseBrowserResponse(payload))
 				{
@@ -53,27 +54,31 @@ public static class SqlServerDiscovery
 
 	private static IEnumerable<SqlServerInstanceInfo> ParseBrowserResponse(string payload)
 	{
-		var parts = payload.Split(';', StringSplitOptions.RemoveEmptyEntries);
-		var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-
-		for (int i = 0; i + 1 < parts.Length; i += 2)
+		// One reply lists each instance of the server, separated by ";;".
+		foreach (var record in payload.Split(";;", StringSplitOptions.RemoveEmptyEntries))
 		{
-			values[parts[i]] = parts[i + 1];
+			var parts = record.Split(';', StringSplitOptions.RemoveEmptyEntries);
+			var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+			for (int i = 0; i + 1 < parts.Length; i += 2)
+			{
+				values[parts[i]] = parts[i + 1];
+			}
+
+			if (!values.TryGetValue("ServerName", out var server) || string.IsNullOrWhiteSpace(server))
+			{
+				continue;
+			}
+
+			values.TryGetValue("InstanceName", out var instance);
+			values.TryGetValue("Version", out var version);
+			values.TryGetValue("IsClustered", out var isClustered);
+
+			yield return new SqlServerInstanceInfo(
+				server,
+				instance,
+				version,
+				string.Equals(isClustered, "Yes", StringComparison.OrdinalIgnoreCase));
 		}
-
-		if (!values.TryGetValue("ServerName", out var server) || string.IsNullOrWhiteSpace(server))
-		{
-			yield break;
-		}
-
-		values.TryGetValue("InstanceName", out var instance);
-		values.TryGetValue("Version", out var version);
-		values.TryGetValue("IsClustered", out var isClustered);
-
-		yield return new SqlServerInstanceInfo(
-			server,
-			instance,
-			version,
-			string.Equals(isClustered, "Yes", StringComparison.OrdinalIgnoreCase));
 	}
 }

@@ -48,14 +48,17 @@ namespace Pellazo.Desktop.WinUi.IO;
 /// centralized <see cref="IPluginSettingsStore"/> instead.
 /// </para>
 /// </remarks>
-public class PluginSettingsFileStore(string companyName, string appName) : IPluginSettingsStore
+/// <param name="companyName">The company name, the first folder below the base folder.</param>
+/// <param name="appName">The application name, the folder below the company folder.</param>
+/// <param name="baseFolder">The base folder; <see langword="null"/> for the per-user local application data folder.</param>
+public class PluginSettingsFileStore(string companyName, string appName, string? baseFolder = null) : IPluginSettingsStore
 {
     /// <summary>
     /// Base folder where plugin settings are stored:
     /// <c>{LocalAppData}/{CompanyName}/{AppName}/Plugins</c>.
     /// </summary>
     private readonly string _baseFolder = Path.Combine(
-        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+        baseFolder ?? Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
         companyName, appName, "Plugins");
     private readonly JsonSerializerOptions _jsonOptions = new();
 
@@ -75,7 +78,7 @@ public class PluginSettingsFileStore(string companyName, string appName) : IPlug
 
     public async ValueTask<T?> LoadAsync<T>(string pluginId, string key, CancellationToken cancellationToken = default)
     {
-        return (T?) await LoadAsync(typeof(T), pluginId, key, cancellationToken);
+        return await LoadAsync(typeof(T), pluginId, key, cancellationToken) is T t ? t : default;
     }
 
     public async ValueTask SaveAsync(Type type, string pluginId, string key, object? value, CancellationToken cancellationToken = default)
@@ -132,7 +135,7 @@ public class PluginSettingsFileStore(string companyName, string appName) : IPlug
 
     public async ValueTask<T?> LoadSecretAsync<T>(string pluginId, string key, CancellationToken cancellationToken = default)
     {
-        return (T?) await LoadSecretAsync(typeof(T), pluginId, key, cancellationToken);
+        return await LoadSecretAsync(typeof(T), pluginId, key, cancellationToken) is T t ? t : default;
     }
 
     public async ValueTask SaveSecretAsync(Type type, string pluginId, string key, object? value, CancellationToken cancellationToken = default)

@@ -33,6 +33,7 @@ public sealed class DataServicesBuilder
     public async Task RunAsync(CancellationToken cancellationToken, IProgress<ProgressInfo>? progress = null)
     {
         cancellationToken.ThrowIfCancellationRequested();
+        ArgumentException.ThrowIfNullOrWhiteSpace(Project.OutputSettings.OutputDirectory);
 
         if (Project.Options.ClearOutputDirectory && Directory.Exists(Project.OutputSettings.OutputDirectory))
         {

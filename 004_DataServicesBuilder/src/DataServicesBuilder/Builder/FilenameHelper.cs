@@ -25,7 +25,7 @@ internal sealed class FilenameHelper
         {
             var value = part switch
             {
-                NameType.DbName => Project.DatabaseSettings.DatabaseName,
+                NameType.DbName => Project.GetDatabaseName(),
                 NameType.DomainModelName => table?.GetObjectName(Project.AdvancedSettings.DomainModelTypeNamePrefix, Project.AdvancedSettings.DomainModelTypeNameSuffix, Project.DatabaseSettings.SchemaOption),
                 NameType.DomainModelNamePlural => table?.GetDbSetName(Project.Options.TableNamesArePluralized, Project.DatabaseSettings.SchemaOption),
                 NameType.DtoName => table?.GetDtoName(Project.AdvancedSettings.DtoTypeNamePrefix, Project.AdvancedSettings.DtoTypeNameSuffix, Project.DatabaseSettings.SchemaOption),

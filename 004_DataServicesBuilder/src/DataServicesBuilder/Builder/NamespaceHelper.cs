@@ -22,9 +22,9 @@ internal sealed class NamespaceHelper
 
         var rootNamespaceName = formatAsFilesystemPath ? string.Empty : Project.OutputSettings.RootNamespace;
         var dshNamespaceName = type.DddLayerName();
-        var subNamespaceName = type.PathString(separator, Project.Options.IncludeDatabaseNameInNamespace, Project.DatabaseSettings.DatabaseName, objectName);
+        var subNamespaceName = type.PathString(separator, Project.Options.IncludeDatabaseNameInNamespace, Project.GetDatabaseName(), objectName);
 
-        ReadOnlySpan<string> @namespace = [rootNamespaceName, dshNamespaceName, subNamespaceName];
-        return string.Join(separator, @namespace).TrimEnd('.');
+        string[] @namespace = [rootNamespaceName, dshNamespaceName, subNamespaceName];
+        return string.Join(separator, @namespace.Where(part => part.Length > 0)).TrimEnd('.');
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Reflection;
 using System.Text;
 using Microsoft.EntityFrameworkCore.Metadata;
@@ -78,7 +79,7 @@ internal sealed class DataObjectRenderer
         context.Functions["GetEntityNames"] = _ => GetEntityNames(modelAndMapping.DatabaseModel);
         context.Functions["GetEntityAndDbSetNames"] = _ => GetEntityAndDbSetNames(modelAndMapping.DatabaseModel);
         context.Functions["ToCamelCase"] = p => ToCamelCase((string) p[0]);
-        var databaseName = _project.DatabaseSettings.DatabaseNameAlias ?? modelAndMapping.DatabaseModel.DatabaseName ?? _project.Name;
+        var databaseName = _project.GetDatabaseName();
         context.Symbols["DatabaseName"] = databaseName;
         context.Symbols["DbContextName"] = databaseName + "DbContext";
 
@@ -276,11 +277,19 @@ internal sealed class DataObjectRenderer
         sb.Append("public ");
         sb.Append("override ");
         sb.Append(entityName + " ");
-        sb.Append("Create() => Create(");
-        for (var i = 0; i < orderedColumnsInformation.Length; ++i)
-            sb.Append("default!, ");
-        sb = sb.Remove(sb.Length - 2, 2);
-        sb.AppendLine(");");
+        if (orderedColumnsInformation.Length == 0)
+        {
+            sb.AppendLine("Create() => new();");
+        }
+        else
+        {
+            sb.Append("Create() => Create(");
+            for (var i = 0; i < orderedColumnsInformation.Length; ++i)
+                sb.Append("default!, ");
+            sb = sb.Remove(sb.Length - 2, 2);
+            sb.AppendLine(");");
+        }
+
         declarations.Add(sb.ToString());
 
         // Parameterized creation.
@@ -523,10 +532,11 @@ internal sealed class DataObjectRenderer
             if (columnInformation.Column.RequiresHasColumnType(type))
                 sb.Append($".HasColumnType(\"{columnInformation.Column.StoreType}\")");
             if (columnInformation.Column.DefaultValue != null)
-                sb.Append($".HasDefaultValue({columnInformation.Column.DefaultValue})");
+                sb.Append($".HasDefaultValue({ToCSharpLiteral(columnInformation.Column.DefaultValue)})");
             else if (!string.IsNullOrWhiteSpace(columnInformation.Column.DefaultValueSql))
-                sb.Append($".HasDefaultValueSql(\"{columnInformation.Column.DefaultValueSql}\")");
+                sb.Append($".HasDefaultValueSql({ToCSharpLiteral(columnInformation.Column.DefaultValueSql)})");
             sb.Append(';');
+            statements.Add(sb.ToString());
         }
 
         return statements;
@@ -612,9 +622,65 @@ internal sealed class DataObjectRenderer
 
         var sb = new StringBuilder();
         foreach (var (name, type) in primaryKeys)
-            sb.Append($"{{{name.ToCamelCase()}:{type}}}/");
+        {
+            var constraint = GetRouteConstraint(type);
+            sb.Append(constraint == null ? $"{{{name.ToCamelCase()}}}/" : $"{{{name.ToCamelCase()}:{constraint}}}/");
+        }
         sb = sb.Remove(sb.Length - 1, 1);
         return sb.ToString();
+    }
+
+    private static string? GetRouteConstraint(string typeName)
+    {
+        return typeName switch
+        {
+            "int" or "Int32" or "System.Int32" => "int",
+            "long" or "Int64" or "System.Int64" => "long",
+            "bool" or "Boolean" or "System.Boolean" => "bool",
+            "decimal" or "Decimal" or "System.Decimal" => "decimal",
+            "double" or "Double" or "System.Double" => "double",
+            "float" or "Single" or "System.Single" => "float",
+            "DateTime" or "System.DateTime" => "datetime",
+            "Guid" or "System.Guid" => "guid",
+            _ => null
+        };
+    }
+
+    private static string ToCSharpLiteral(object value)
+    {
+        return value switch
+        {
+            string s => Quote(s),
+            bool b => b ? "true" : "false",
+            int i => i.ToString(CultureInfo.InvariantCulture),
+            long l => l.ToString(CultureInfo.InvariantCulture) + "L",
+            decimal d => d.ToString(CultureInfo.InvariantCulture) + "m",
+            double d => d.ToString("R", CultureInfo.InvariantCulture) + "d",
+            float f => f.ToString("R", CultureInfo.InvariantCulture) + "f",
+            byte or short => $"({value.GetType().CSharpTypeName()}){Convert.ToString(value, CultureInfo.InvariantCulture)}",
+            Guid g => $"new Guid(\"{g}\")",
+            DateTime dt => $"new DateTime({dt.Ticks}L, DateTimeKind.{dt.Kind})",
+            DateOnly d => $"new DateOnly({d.Year}, {d.Month}, {d.Day})",
+            TimeOnly t => $"new TimeOnly({t.Ticks}L)",
+            DateTimeOffset dto => $"new DateTimeOffset({dto.Ticks}L, new TimeSpan({dto.Offset.Ticks}L))",
+            _ => Quote(Convert.ToString(value, CultureInfo.InvariantCulture) ?? string.Empty)
+        };
+
+        static string Quote(string s)
+        {
+            var sb = new StringBuilder("\"");
+            foreach (var c in s)
+                sb.Append(c switch
+                {
+                    '"' => "\\\"",
+                    '\\' => "\\\\",
+                    '\n' => "\\n",
+                    '\r' => "\\r",
+                    '\t' => "\\t",
+                    _ => c.ToString()
+                });
+            return sb.Append('"').ToString();
+        }
     }
 
     private static string GetPkListAsParameterList(IReadOnlyDictionary<string, string> primaryKeys)

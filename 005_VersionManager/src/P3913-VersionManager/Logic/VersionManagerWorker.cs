@@ -38,10 +38,10 @@ internal sealed class VersionManagerWorker
 
         DateTime now = DateTime.UtcNow;
 
-        IEnumerable<string> files = EnumerateProjectFiles(_projectModel);
+        List<string> files = EnumerateProjectFiles(_projectModel).ToList();
         List<string> tagNames = GetProjectTagNames(_projectModel);
 
-        state.Maximum = files.Count();
+        state.Maximum = files.Count;
 
         foreach (string file in files)
         {
@@ -94,17 +94,18 @@ internal sealed class VersionManagerWorker
 
             (XDocument document, List<XElement> elements) = await ParseDocumentAndGetElementsAsync(file, evaluationResult.TagNames, cancellationToken);
 
-            XElement element = elements.Single(e => e.Name == version.Key);
-
-            XAttribute? attribute = element.Attribute("version");
-
-            if (attribute is null)
+            foreach (XElement element in elements.Where(e => e.Name == version.Key))
             {
-                element.Value = version.Target.ToString();
-            }
-            else
-            {
-                attribute.Value = version.Target.ToString();
+                XAttribute? attribute = element.Attribute("version");
+
+                if (attribute is null)
+                {
+                    element.Value = version.Target.ToString();
+                }
+                else
+                {
+                    attribute.Value = version.Target.ToString();
+                }
             }
 
             await using FileStream stream = new(file, FileMode.Create, FileAccess.Write, FileShare.None, 32768, true);
@@ -143,7 +144,7 @@ internal sealed class VersionManagerWorker
             string fullFilePath = Path.Join(fullCsprojFile);
             string outputDirectory = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(csprojFile));
 
-            outputDirectory.EnsureDirectoryExists();
+            Directory.CreateDirectory(outputDirectory);
 
             outputDirectories.Add(outputDirectory);
 
@@ -156,13 +157,17 @@ internal sealed class VersionManagerWorker
                 continue;
             }
 
+            Task<string> buildOutput = buildProcess.StandardOutput.ReadToEndAsync(cancellationToken);
+            Task<string> buildError = buildProcess.StandardError.ReadToEndAsync(cancellationToken);
+
             await buildProcess.WaitForExitAsync(cancellationToken);
+
+            string standardOutput = await buildOutput;
+            string standardError = await buildError;
 
             if (buildProcess.ExitCode != 0)
             {
-                string standardError = await buildProcess.StandardError.ReadToEndAsync(cancellationToken);
-                
-                result.Add(new(csprojFile, true, false, $"Build process exited with code {buildProcess.ExitCode}.{Environment.NewLine}'{standardError}'"));
+                result.Add(new(csprojFile, false, false, $"Build process exited with code {buildProcess.ExitCode}.{Environment.NewLine}'{standardOutput}{standardError}'"));
 
                 continue;
             }
@@ -198,20 +203,24 @@ internal sealed class VersionManagerWorker
                 continue;
             }
 
+            Task<string> publishOutput = publishProcess.StandardOutput.ReadToEndAsync(cancellationToken);
+            Task<string> publishError = publishProcess.StandardError.ReadToEndAsync(cancellationToken);
+
             await publishProcess.WaitForExitAsync(cancellationToken);
+
+            standardOutput = await publishOutput;
+            standardError = await publishError;
 
             if (publishProcess.ExitCode != 0)
             {
-                string standardError = await publishProcess.StandardError.ReadToEndAsync();
-
-                result.Add(new(csprojFile, true, false, $"Publish process exited with code {publishProcess.ExitCode}.{Environment.NewLine}'{standardError}'"));
+                result.Add(new(csprojFile, true, false, $"Publish process exited with code {publishProcess.ExitCode}.{Environment.NewLine}'{standardOutput}{standardError}'"));
                 continue;
             }
 
             result.Add(new(csprojFile, true, true, null));
         }
 
-        foreach (string outputDirectory in outputDirectories)
+        foreach (string outputDirectory in outputDirectories.Where(Directory.Exists))
         {
             Directory.Delete(outputDirectory, true);
         }
@@ -223,10 +232,9 @@ internal sealed class VersionManagerWorker
         .EnumerateFiles(project.Directory, "*.csproj", SearchOption.AllDirectories)
         .Concat(Directory.EnumerateFiles(project.Directory, "*.*manifest", SearchOption.AllDirectories))
         .Concat(Directory.EnumerateFiles(project.Directory, "*.nuspec", SearchOption.AllDirectories))
-        .Where(file => !file.Contains(@"\.git\") && 
-                       !file.Contains(@"\.vs\") && 
-                       !file.Contains(@"\bin\")  && 
-                       !file.Contains(@"\obj\"));
+        .Where(file => !Path.GetRelativePath(project.Directory, file)
+                       .Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)
+                       .Any(segment => segment is ".git" or ".vs" or "bin" or "obj"));
 
     private static List<string> GetProjectTagNames(Project project)
     {
@@ -276,22 +284,17 @@ internal sealed class VersionManagerWorker
 
         XDocument document = XDocument.Load(csprojPath);
 
-        XElement? element = document.Root!
-            .Element("PropertyGroup");
-
-        if (element is null)
-        {
-            return 1;
-        }
-
-        XElement? targetFramework = element.Element("TargetFramework");
+        XElement? targetFramework = document.Root!
+            .Descendants()
+            .FirstOrDefault(e => e.Parent?.Name.LocalName == "PropertyGroup" &&
+                                 e.Name.LocalName is "TargetFramework" or "TargetFrameworks");
 
         if (targetFramework is null)
         {
             return 1;
         }
 
-        NuGetFramework framework = NuGetFramework.Parse(targetFramework.Value);
+        NuGetFramework framework = NuGetFramework.Parse(targetFramework.Value.Split(';', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)[0]);
 
         return framework.Version.Major;
     }
@@ -328,6 +331,7 @@ internal sealed class VersionManagerWorker
         ProcessStartInfo startInfo = new()
         {
             FileName = "dotnet",
+            RedirectStandardOutput = true,
             RedirectStandardError = true,
             UseShellExecute = false,
         };
@@ -347,6 +351,7 @@ internal sealed class VersionManagerWorker
         ProcessStartInfo startInfo = new()
         {
             FileName = "dotnet",
+            RedirectStandardOutput = true,
             RedirectStandardError = true,
             UseShellExecute = false,
         };

@@ -17,11 +17,15 @@ using Pellazo.Desktop.WinUi.ViewModels;
 
 namespace Pellazo.Desktop.WinUi.Toolbox.VersionManager
 {
-    public sealed class VersionManagerPlugin : IPlugin
+    public sealed class VersionManagerPlugin : IPlugin, IPluginIdentity
     {
         private ServiceProvider? _services;
         private NavigationHandler? _navigationHandler;
 
+        /// <summary>
+        /// Gets the services of the plug-in once it is initialized.
+        /// </summary>
+        internal IServiceProvider? Services => _services;
 
         public string Id => "VersionManager";
         public string DisplayName => "Version Manager";

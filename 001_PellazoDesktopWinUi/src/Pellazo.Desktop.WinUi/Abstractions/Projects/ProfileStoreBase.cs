@@ -192,11 +192,6 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
       // プロファイルのキー接頭辞を生成する
       var projectBaseKey = GetProfileBaseKey(profile.Guid);
 
-      // プロファイルの一覧を読み込み、プロファイルの識別子を変更して保存する
-      await LoadProfileListCacheAsync(cancellationToken);
-      _listCache![profile.Guid] = profile.GetIdentifier();
-      await SaveListCacheAsync(cancellationToken);
-
       var properties = GetIncludedProperties();
 
       foreach (var property in properties)
@@ -218,6 +213,11 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
                PluginIdentity.Id, propertyKey, propertyValue, cancellationToken);
          } // if 秘密情報ではない場合
       } // foreach
+
+      // プロファイルの一覧を読み込み、プロファイルの識別子を変更して保存する
+      await LoadProfileListCacheAsync(cancellationToken);
+      _listCache![profile.Guid] = profile.GetIdentifier();
+      await SaveListCacheAsync(cancellationToken);
 
       // 保存したプロファイルをキャッシュに加える
       _profileCache[profile.Guid] = profile;

@@ -94,6 +94,11 @@ public partial class SettingsPageViewModel : ObservableRecipient,
 
   public async void Receive(CurrentProfileChangedMessage<Project> project)
   {
+    if (project.Value is null)
+    {
+      return;
+    }
+
     await InitializeAsync();
   }
 

@@ -18,6 +18,11 @@ namespace Pellazo.Desktop.WinUi.Toolbox.DataServicesBuilder
         private ServiceProvider? _services;
         private NavigationHandler? _navigationHandler;
 
+        /// <summary>
+        /// Gets the services of the plug-in once it is initialized.
+        /// </summary>
+        internal IServiceProvider? Services => _services;
+
         public string Id => "DataServicesBuilder";
         public string DisplayName => "Data Services Builder";
         public string Author => "Example Author";
@@ -84,9 +89,9 @@ namespace Pellazo.Desktop.WinUi.Toolbox.DataServicesBuilder
 
             RootNavigationItem = new Pellazo.Desktop.WinUi.ViewModels.PluginNavigationItem(
                 id: $"{Id}.Root",
-                header: DisplayName,
+                displayName: DisplayName,
                 icon: null,
-                valueType: null,
+                pageType: null,
                 children:
                 [
                     _navigationHandler.ProjectsItem,

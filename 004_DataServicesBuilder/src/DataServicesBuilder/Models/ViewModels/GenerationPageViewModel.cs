@@ -20,7 +20,7 @@ public sealed partial class GenerationPageViewModel : ObservableRecipient
     /// Initializes a new instance of the <see cref="GenerationPageViewModel" /> class.
     /// </summary>
     /// <param name="projectStore">The <see cref="ProjectStore" /> that holds and saves the current project.</param>
-    /// <param name="messenger">The <see cref="IMessenger" /> for message push/pull loosly-coupled communication.</param>
+    /// <param name="messenger">The <see cref="IMessenger" /> for message push/pull loosely coupled communication.</param>
     /// <param name="dialogService">The <see cref="IDialogService" /> for managing the display of contextual dialogs.</param>
     public GenerationPageViewModel(ProjectStore projectStore, IMessenger messenger, IDialogService dialogService)
         : base(messenger)
@@ -33,13 +33,13 @@ public sealed partial class GenerationPageViewModel : ObservableRecipient
     /// Gets the number of steps of the running generation.
     /// </summary>
     [ObservableProperty]
-    public partial int ProgressMaximum { get; set; }
+    public partial double ProgressMaximum { get; set; }
 
     /// <summary>
     /// Gets the number of steps done.
     /// </summary>
     [ObservableProperty]
-    public partial int ProgressValue { get; set; }
+    public partial double ProgressValue { get; set; }
 
     /// <summary>
     /// Gets the object type being generated, or the outcome of the last generation.

@@ -11,7 +11,7 @@ public static class EnumHelper
     /// <typeparam name="TEnum">Enumeration including attribute names. Uses kebab-case on dashed compound words.</typeparam>
     /// <param name="value">Instance of TEnum.</param>
     /// <returns>Attribute name.</returns>
-    public static string GetCssAttributeValue<TEnum>(TEnum value) where TEnum : struct, Enum
+    public static string GetCssAttributeValue<TEnum>(this TEnum value) where TEnum : struct, Enum
     {
         var enumValue = (TEnum)Enum.ToObject(typeof(TEnum), Convert.ToInt32(value));
         return enumValue.ToString().ToKebabCase();

@@ -99,12 +99,12 @@ public static class RadzenFilterMapper
         var condition = descriptor.FilterOperator switch
         {
             FilterOperator.LessThan => ComparisonOperator.LessThan,
-            FilterOperator.LessThanOrEquals => ComparisonOperator.LessThanOrEqualTo,
-            FilterOperator.Equals => ComparisonOperator.EqualTo,
-            FilterOperator.NotEquals => ComparisonOperator.NotEqualTo,
-            FilterOperator.GreaterThanOrEquals => ComparisonOperator.GreaterThanOrEqualTo,
+            FilterOperator.LessThanOrEquals => ComparisonOperator.LessThanOrEqual,
+            FilterOperator.Equals => ComparisonOperator.Equal,
+            FilterOperator.NotEquals => ComparisonOperator.NotEqual,
+            FilterOperator.GreaterThanOrEquals => ComparisonOperator.GreaterThanOrEqual,
             FilterOperator.GreaterThan => ComparisonOperator.GreaterThan,
-            _ => ComparisonOperator.EqualTo
+            _ => ComparisonOperator.Equal
         };
         return FilterFactory.CreateDateTimeFilterFrom(value, condition);
     }

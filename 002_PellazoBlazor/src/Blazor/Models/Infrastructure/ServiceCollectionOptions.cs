@@ -43,7 +43,7 @@ public sealed record ServiceCollectionOptions
 
     public Microsoft.AspNetCore.Builder.CookiePolicyOptions? CookiePolicyOptions { get; set; }
 
-    public IEnumerable<(System.Type ContextType, string? ConnectionName, bool Pooled)>? SqlServerDbContexts { get; set; }
+    public IEnumerable<(System.Type DbContextType, string? ConnectionStringName, bool UseDbContextFactory)>? SqlServerDbContexts { get; set; }
 
     public string? MicrosoftIdentityConfigurationSectionName { get; set; }
 

@@ -91,7 +91,7 @@ public abstract class RzDropDownFormFieldBase<TValue> : RzSearchableFormFieldBas
                     TValue value = (TValue)(object)enumValue;
 
                     string text = EnumTextResolver?.Invoke(value)
-                                  ?? EnumHelper.GetDefaultEnumText(enumValue);
+                                  ?? Pellazo.Common.Enums.EnumHelper.GetDefaultEnumText(enumValue);
 
                     return new EnumDropDownItem(value, text);
                 });

@@ -7,11 +7,9 @@ namespace Pellazo.Blazor.Components.Radzen.DataGrids
     [CascadingTypeParameter(nameof(TItem))]
     public class RzDataGrid<TItem> : global::Radzen.Blazor.RadzenDataGrid<TItem>
     {
-        protected override void OnInitialized()
+        public RzDataGrid()
         {
             SetTranslations();
-
-            base.OnInitialized();
         }
 
         private void SetTranslations()

@@ -9,7 +9,7 @@ namespace Pellazo.Blazor.Components.Radzen.FormFields;
 public class RzCheckBoxListFormField<TValue> : Abstractions.RzChoiceFormFieldBase<IEnumerable<TValue>>
 {
     [Inject] private NavigationManager NavigationManager { get; set; } = default!;
-    [Inject] private Icons.IIconSet Icons { get; set; } = default!;
+    [Inject] private Pellazo.Blazor.Icons.IIconSet Icons { get; set; } = default!;
     [Inject] private DialogService DialogService { get; set; } = default!;
 
     [Parameter] public EventCallback<IEnumerable<TValue>> Change { get; set; }

@@ -9,7 +9,7 @@ namespace Pellazo.Blazor.Components.Radzen.FormFields;
 public class RzColorPickerFormField : Abstractions.RzFormFieldBase<string>, Abstractions.IHasInputSize
 {
     [Inject] private NavigationManager NavigationManager { get; set; } = default!;
-    [Inject] private Icons.IIconSet Icons { get; set; } = default!;
+    [Inject] private Pellazo.Blazor.Icons.IIconSet Icons { get; set; } = default!;
     [Inject] private DialogService DialogService { get; set; } = default!;
 
     [Parameter] public EventCallback<string> Change { get; set; }

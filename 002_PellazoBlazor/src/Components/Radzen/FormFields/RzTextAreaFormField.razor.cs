@@ -10,6 +10,7 @@ using Radzen.Blazor;
 using System.Collections.Concurrent;
 using Pellazo.Blazor.Components.Radzen.Abstractions;
 using Pellazo.Blazor.Icons;
+using Pellazo.Common.Resources;
 
 namespace Pellazo.Blazor.Components.Radzen.FormFields;
 
@@ -34,6 +35,9 @@ public class RzTextAreaFormField : RzFormFieldBase<string>, IHasInputSize
 
 	[Parameter]
 	public long? MaxLength { get; set; }
+
+	[Parameter]
+	public int? MinLength { get; set; }
 
 	[Parameter]
 	public bool ReadOnly { get; set; }
@@ -78,6 +82,15 @@ public class RzTextAreaFormField : RzFormFieldBase<string>, IHasInputSize
 			__builder2.AddComponentParameter(23, "ValueExpression", RuntimeHelpers.TypeCheck(ValueExpression));
 			__builder2.AddComponentParameter(24, "Visible", RuntimeHelpers.TypeCheck(Visible));
 			__builder2.CloseComponent();
+		}));
+		__builder.AddAttribute(25, "AdditionalValidators", (RenderFragment)((__builder2) => {
+			if (MinLength.HasValue) {
+				__builder2.OpenComponent<RadzenLengthValidator>(26);
+				__builder2.AddComponentParameter(27, "Component", Name);
+				__builder2.AddComponentParameter(28, "Min", MinLength);
+				__builder2.AddComponentParameter(29, "Text", GetValidatorText(Localization.FieldMinLengthMessage01, Text, MinLength));
+				__builder2.CloseComponent();
+			}
 		}));
 		__builder.CloseComponent();
 	}

@@ -1,9 +1,8 @@
 using System.ComponentModel;
-using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using CommunityToolkit.Mvvm.ComponentModel;
 
-namespace Pellazo.Razor.Models.ViewModels.Abstractions;
+namespace Pellazo.Blazor.Models.ViewModels.Abstractions;
 
 /// <summary>
 /// Base class for all view models, providing common properties and behaviors.
@@ -19,7 +18,6 @@ public abstract partial class BaseViewModel : ObservableObject
     /// Represents the CSS classes to be applied to the component, allowing for dynamic styling based on the view model's state.
     /// </summary>
     [ObservableProperty]
-    [ExcludeFromCodeCoverage]
     [NotifyPropertyChangedFor(nameof(FullCssClasses))]
     public partial string? Css { get; set; }
 
@@ -27,14 +25,12 @@ public abstract partial class BaseViewModel : ObservableObject
     /// An optional identifier for the component, allowing for easier testing, targeting in CSS or JavaScript, or accessibility improvements.
     /// </summary>
     [ObservableProperty]
-    [ExcludeFromCodeCoverage]
     public partial string? Id { get; set; }
 
     /// <summary>
     /// Indicates whether the block should be visible, allowing for dynamic toggling of the component's visibility without removing it from the DOM.
     /// </summary>
     [ObservableProperty]
-    [ExcludeFromCodeCoverage]
     public partial bool IsVisible { get; set; }
 
     /// <summary>

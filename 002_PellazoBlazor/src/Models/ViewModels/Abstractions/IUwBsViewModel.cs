@@ -1,4 +1,4 @@
-namespace Pellazo.Razor.Models.ViewModels.Abstractions;
+namespace Pellazo.Blazor.Models.ViewModels.Abstractions;
 
 /// <summary>
 /// Represents a Bootstrap-specific view model that extends <see cref="IUwViewModel{TSelf, TWaViewModel}"/> to provide properties and methods that are relevant for Bootstrap components and infrastructure.

@@ -1,4 +1,4 @@
-namespace Pellazo.Razor.Models.ViewModels.Abstractions;
+namespace Pellazo.Blazor.Models.ViewModels.Abstractions;
 
 /// <summary>
 /// Represents a view model that can be converted to a Bootstrap view model and a WebAwesome (Shoelace) view model, allowing for flexible usage in different components and frameworks.

@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using System.Diagnostics.CodeAnalysis;
 using Pellazo.Blazor.Components.Abstractions;
 using Pellazo.Blazor.Enumerations.Bootstrap;
@@ -23,7 +24,7 @@ public class BsButton : Button<BsButtonViewModel> {
 	protected override void BuildRenderTree(RenderTreeBuilder __builder) {
 		if (!IsVisible) { return; }
 
-		if (Element == BsButtonElement.Link) {
+		if (EffectiveViewModel.Element == BsButtonElement.Link) {
 			__builder.OpenElement(0, "a");
 			__builder.AddAttribute(1, "class", EffectiveViewModel.FullCssClasses);
 			__builder.AddAttribute(2, "download", EffectiveViewModel.IsDownload ? "" : null);
@@ -32,37 +33,38 @@ public class BsButton : Button<BsButtonViewModel> {
 			__builder.AddAttribute(5, "rel", EffectiveViewModel.Rel);
 			__builder.AddAttribute(6, "role", "button");
 			__builder.AddAttribute(7, "target", EffectiveViewModel.Target);
-			__builder.AddAttribute(8, "aria-disabled", IsEnabled ? null : "true");
-			__builder.AddAttribute(9, "aria-pressed", IsToggle ? (IsToggleActive ? "true" : null) : null);
-			__builder.AddAttribute(10, "data-bs-toggle", IsToggle ? "button" : null);
+			__builder.AddAttribute(8, "aria-disabled", EffectiveViewModel.IsEnabled ? null : "true");
+			__builder.AddAttribute(9, "aria-pressed", EffectiveViewModel.IsToggle ? (EffectiveViewModel.IsToggleActive ? "true" : null) : null);
+			__builder.AddAttribute(10, "data-bs-toggle", EffectiveViewModel.IsToggle ? "button" : null);
 			__builder.AddMultipleAttributes(11, AdditionalAttributes);
-			__builder.AddAttribute(12, "@onclick", "OnClick");
+			__builder.AddAttribute(12, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClick));
 			if(!string.IsNullOrWhiteSpace(EffectiveViewModel.StartDecorationIcon)) {
 				__builder.AddContent(13, RenderUtils.BuildFontAwesomeIcon(UwOptions, EffectiveViewModel.StartDecorationIcon, Margins.End));
 			}
 			__builder.AddContent(14, ChildContent);
 			if(!string.IsNullOrWhiteSpace(EffectiveViewModel.EndDecorationIcon)) {
-				__builder.AddContent(15, RenderUtils.BuildFontAwesomeIcon(UwOptions, EffectiveViewModel.EndDecorationIcon, Margins.End));
+				__builder.AddContent(15, RenderUtils.BuildFontAwesomeIcon(UwOptions, EffectiveViewModel.EndDecorationIcon, Margins.Start));
 			}
 			__builder.CloseElement();
 		}
-		else if (Element == BsButtonElement.Button) {
+		else if (EffectiveViewModel.Element == BsButtonElement.Button) {
 			__builder.OpenElement(16, "button");
 			__builder.AddAttribute(17, "class", EffectiveViewModel.FullCssClasses);
-			__builder.AddAttribute(18, "disabled", IsEnabled ? null : "true");
+			__builder.AddAttribute(18, "disabled", EffectiveViewModel.IsEnabled ? null : "true");
 			__builder.AddAttribute(19, "id", EffectiveViewModel.Id);
 			__builder.AddAttribute(20, "name", EffectiveViewModel.Name);
 			__builder.AddAttribute(21, "type", EnumHelper.GetCssAttributeValue<ButtonType>(EffectiveViewModel.Type));
 			__builder.AddAttribute(22, "value", EffectiveViewModel.Value);
-			__builder.AddAttribute(23, "aria-pressed", IsToggle ? (IsToggleActive ? "true" : null) : null);
-			__builder.AddAttribute(24, "data-bs-toggle", IsToggle ? "button" : null);
+			__builder.AddAttribute(23, "aria-pressed", EffectiveViewModel.IsToggle ? (EffectiveViewModel.IsToggleActive ? "true" : null) : null);
+			__builder.AddAttribute(24, "data-bs-toggle", EffectiveViewModel.IsToggle ? "button" : null);
 			__builder.AddMultipleAttributes(25, AdditionalAttributes);
+			__builder.AddAttribute(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClick));
 			if(!string.IsNullOrWhiteSpace(EffectiveViewModel.StartDecorationIcon)) {
 				__builder.AddContent(26, RenderUtils.BuildFontAwesomeIcon(UwOptions, EffectiveViewModel.StartDecorationIcon, Margins.End));
 			}
 			__builder.AddContent(27, ChildContent);
 			if(!string.IsNullOrWhiteSpace(EffectiveViewModel.EndDecorationIcon)) {
-				__builder.AddContent(28, RenderUtils.BuildFontAwesomeIcon(UwOptions, EffectiveViewModel.EndDecorationIcon, Margins.End));
+				__builder.AddContent(28, RenderUtils.BuildFontAwesomeIcon(UwOptions, EffectiveViewModel.EndDecorationIcon, Margins.Start));
 			}
 			__builder.CloseElement();
 		}

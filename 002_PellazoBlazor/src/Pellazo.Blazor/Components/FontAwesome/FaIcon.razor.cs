@@ -1,7 +1,6 @@
 namespace Pellazo.Blazor.Components.FontAwesome;
 
 using Abstractions;
-using Enumerations.FontAwesome;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 

@@ -100,10 +100,13 @@ public static class AuthenticationEndpointRouteBuilderExtensions
             .AllowAnonymous();
         _ = group.MapGet($"/{options.SignUpPattern}", OpenIdConnectSignUp)
             .AllowAnonymous();
-        _ = group.MapGet($"/{options.SignInPattern}", OpenIdConnectSignIn)
+        _ = group.MapGet($"/{options.SignInPattern}", (string? returnUrl) => OpenIdConnectSignIn(options, returnUrl))
             .AllowAnonymous();
 
-        _ = group.MapGet($"/{options.ValidatePattern}", OpenIdConnectValidate);
+        _ = group.MapGet($"/{options.ValidatePattern}",
+            (HttpContext httpContext, string? returnUrl, ClaimsPrincipal claimsPrincipal, IConfiguration configuration,
+             [FromServices] ValidateCallbacks callbacks, [FromServices] IIdentityClaimProvider? claimProvider) =>
+                OpenIdConnectValidate(httpContext, returnUrl, claimsPrincipal, configuration, callbacks, options, claimProvider));
         _ = group.MapGet($"/{options.EditProfilePattern}", OpenIdConnectEditProfile);
         _ = group.MapGet($"/{options.SignOutPattern}", OpenIdConnectSignOut);
 
@@ -179,7 +182,7 @@ public static class AuthenticationEndpointRouteBuilderExtensions
         IConfiguration configuration,
         [FromServices] ValidateCallbacks callbacks,
         [FromServices] AuthenticationEndpointRouteBuilderOptions options,
-        [FromServices] IIdentityClaimProvider claimProvider)
+        [FromServices] IIdentityClaimProvider? claimProvider)
     {
         var statusCode = await ValidateAsync(
             httpContext, claimsPrincipal, configuration, callbacks, claimProvider);
@@ -259,7 +262,7 @@ public static class AuthenticationEndpointRouteBuilderExtensions
         ClaimsPrincipal claimsPrincipal,
         IConfiguration configuration,
         ValidateCallbacks callbacks,
-        IIdentityClaimProvider claimProvider)
+        IIdentityClaimProvider? claimProvider)
     {
         // Validate input parameters
         if (httpContext is null)
@@ -295,7 +298,7 @@ public static class AuthenticationEndpointRouteBuilderExtensions
             identity = new Identity
             {
                 Guid = identityGuid,
-                DisplayName = claimsIdentity.GetDisplayName()
+                DisplayName = claimsPrincipal.GetDisplayName() ?? ""
             };
 
             if (!await callbacks.TryAddIdentityAsync(identity))

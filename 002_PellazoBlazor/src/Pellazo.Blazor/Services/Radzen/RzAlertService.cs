@@ -99,6 +99,7 @@ public sealed class RzAlertService
         Title = title;
         Text = text;
         AlertStyle = style;
+        AllowClose = true;
         IsVisible = true;
         OnChange?.Invoke();
     }

@@ -29,9 +29,9 @@ public class WaBreadcrumb : Breadcrumb<WaBreadcrumbViewModel>
         
         if (!string.IsNullOrWhiteSpace(EffectiveViewModel.Separator))
         {
-            builder.OpenElement(5, "wa-icon");
+            builder.OpenElement(5, "span");
             builder.AddAttribute(6, "slot", "separator");
-            builder.AddAttribute(7, "name", EffectiveViewModel.Separator);
+            builder.AddContent(7, EffectiveViewModel.Separator);
             builder.CloseElement();
         }
 

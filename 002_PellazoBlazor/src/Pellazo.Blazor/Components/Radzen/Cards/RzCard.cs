@@ -21,8 +21,6 @@ public class RzCard : RzComponentBase
 	[Parameter] public string? Width { get; set; }
 	[Parameter] public WidthMode WidthMode { get; set; }
 
-	[Parameter] public SpecialVariant SpecialVariant { get; set; }
-
 	// Header parameters
 	[Parameter] public RenderFragment? HeaderContent { get; set; }
 	[Parameter] public string? HeaderImageAlternateText { get; set; }
@@ -169,6 +167,7 @@ public class RzCard : RzComponentBase
 			builder.AddComponentParameter(39, "TagName", SubTitleTextTagName);
 			builder.AddComponentParameter(40, "Text", SubTitleText);
 			builder.AddComponentParameter(41, "TextStyle", SubTitleTextStyle);
+			builder.AddComponentParameter(41, "TextAlign", SubTitleTextAlign);
 			builder.CloseComponent();
 		}
 
@@ -178,6 +177,7 @@ public class RzCard : RzComponentBase
 			builder.AddComponentParameter(43, "TagName", ContentTextTagName);
 			builder.AddComponentParameter(44, "Text", ContentText);
 			builder.AddComponentParameter(45, "TextStyle", ContentTextStyle);
+			builder.AddComponentParameter(45, "TextAlign", ContentTextAlign);
 			builder.CloseComponent();
 		}
 

@@ -30,7 +30,7 @@ public class RzDatePickerFormField<TValue> : RzDateTimeFormFieldBase<TValue>
     public RenderFragment FooterTemplate { get; set; } = default!;
 
     [Parameter]
-    public string HourFormat { get; set; } = default!;
+    public string HourFormat { get; set; } = "24";
 
     [Parameter]
     public bool Immediate { get; set; } = default!;
@@ -66,22 +66,22 @@ public class RzDatePickerFormField<TValue> : RzDateTimeFormFieldBase<TValue>
     public Func<string, DateTime?> ParseInput { get; set; } = default!;
 
     [Parameter]
-    public bool ShowButton { get; set; } = default!;
+    public bool ShowButton { get; set; } = true;
 
     [Parameter]
     public bool ShowCalendarWeek { get; set; } = default!;
 
     [Parameter]
-    public bool ShowDays { get; set; } = default!;
+    public bool ShowDays { get; set; } = true;
 
     [Parameter]
-    public bool ShowHour { get; set; } = default!;
+    public bool ShowHour { get; set; } = true;
 
     [Parameter]
-    public bool ShowInput { get; set; } = default!;
+    public bool ShowInput { get; set; } = true;
 
     [Parameter]
-    public bool ShowMinutes { get; set; } = default!;
+    public bool ShowMinutes { get; set; } = true;
 
     [Parameter]
     public bool ShowSeconds { get; set; } = default!;
@@ -90,25 +90,25 @@ public class RzDatePickerFormField<TValue> : RzDateTimeFormFieldBase<TValue>
     public bool ShowTime { get; set; } = default!;
 
     [Parameter]
-    public bool ShowTimeOkButton { get; set; } = default!;
+    public bool ShowTimeOkButton { get; set; } = true;
 
     [Parameter]
     public bool TimeOnly { get; set; } = default!;
 
     [Parameter]
-    public string YearFormat { get; set; } = default!;
+    public string YearFormat { get; set; } = "yyyy";
 
     [Parameter]
     public Func<int, string> YearFormatter { get; set; } = default!;
 
     [Parameter]
-    public string YearRange { get; set; } = default!;
+    public string YearRange { get; set; } = $"1950:{DateTime.Now.AddYears(30).Year}";
 
     [Inject]
     private NavigationManager NavigationManager { get; set; } = default!;
 
     [Inject]
-    private Icons.IIconSet Icons { get; set; } = default!;
+    private Pellazo.Blazor.Icons.IIconSet Icons { get; set; } = default!;
 
     [Inject]
     private DialogService DialogService { get; set; } = default!;

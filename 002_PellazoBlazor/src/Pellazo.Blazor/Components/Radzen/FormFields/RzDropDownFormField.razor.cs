@@ -37,7 +37,7 @@ public class RzDropDownFormField<TValue> : RzDropDownFormFieldBase<TValue>
     private NavigationManager NavigationManager { get; set; } = default!;
 
     [Inject]
-    private Icons.IIconSet Icons { get; set; } = default!;
+    private Pellazo.Blazor.Icons.IIconSet Icons { get; set; } = default!;
 
     [Inject]
     private DialogService DialogService { get; set; } = default!;

@@ -11,7 +11,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using Pellazo.Blazor.Components.Radzen.Abstractions;

@@ -10,7 +10,6 @@ using Microsoft.AspNetCore.Components.Web;
 using Pellazo.Common.Resources;
 using Pellazo.Blazor.Components.Radzen.Abstractions;
 using Microsoft.Extensions.Localization;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 

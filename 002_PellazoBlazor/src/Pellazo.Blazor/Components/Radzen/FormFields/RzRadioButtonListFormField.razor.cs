@@ -9,7 +9,6 @@ using Microsoft.AspNetCore.Components.Web;
 
 using Pellazo.Blazor.Components.Radzen.Abstractions;
 using Microsoft.Extensions.Localization;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 

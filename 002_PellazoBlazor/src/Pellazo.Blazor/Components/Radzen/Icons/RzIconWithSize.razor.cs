@@ -65,7 +65,7 @@ public class RzIconWithSize : RzComponentBase
 		builder.AddComponentParameter(2, "IconColor", IconColor);
 		builder.AddComponentParameter(3, "IconStyle", IconStyle);
 		builder.AddMultipleAttributes(4, AttributesWithoutClass);
-		builder.AddComponentParameter(5, "class", IconCssClass);
+		builder.AddComponentParameter(5, "class", GetCssClass(IconCssClass));
 		builder.CloseComponent();
 	}
 }

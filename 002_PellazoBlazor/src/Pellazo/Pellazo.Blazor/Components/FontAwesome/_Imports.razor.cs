@@ -1,4 +1,3 @@
 global using Pellazo.Blazor.Utils.Common;
 global using System.ComponentModel.DataAnnotations;
-global using Pellazo.Blazor.Enumerations.FontAwesome;
 global using Pellazo.Blazor.Utils.Bootstrap;

@@ -74,7 +74,7 @@ public partial class RzTextAreaDialog : ComponentBase
 				__builder2.CloseComponent();
 			}
 			__builder2.OpenComponent<RzTextAreaFormField>(5);
-			__builder2.AddComponentParameter(6, "Label", Label);
+			__builder2.AddComponentParameter(6, "Text", Label);
 			__builder2.AddComponentParameter(7, "MinLength", MinLength);
 			__builder2.AddComponentParameter(8, "MaxLength", (long?)MaxLength);
 			__builder2.AddComponentParameter(9, "Name", Name);

@@ -325,7 +325,8 @@ public static class ServiceCollectionExtensions
                 o.InvokeHandlersAfterFailure = options.AuthorizationOptions.InvokeHandlersAfterFailure;
             });
         }
-        else if (options.AuthorizationPolicies is not null)
+
+        if (options.AuthorizationPolicies is not null)
         {
             var authorizationBuilder = services.AddAuthorizationBuilder();
 
@@ -655,6 +656,8 @@ public static class ServiceCollectionExtensions
 
         services.AddOptions<AzureStorageSettings>()
                 .Bind(options.Configuration.GetSection(options.AzureStorageConfigurationSectionName));
+
+        _azureStorageSettingsBound = true;
     }
 
     /// <summary>

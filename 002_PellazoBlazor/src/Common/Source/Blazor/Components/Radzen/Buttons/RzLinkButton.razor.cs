@@ -25,7 +25,7 @@ public class RzLinkButton : ComponentBase
         __builder.AddComponentParameter(1, "ButtonType", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Radzen.ButtonType>(global::Radzen.ButtonType.Button));
         __builder.AddComponentParameter(2, "Icon", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Icon));
         __builder.AddComponentParameter(3, "Path", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Path));
-        __builder.AddComponentParameter(4, "RenderStack", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false));
+        __builder.AddComponentParameter(4, "RenderStack", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(RenderStack));
         __builder.AddComponentParameter(5, "Text", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Text));
         __builder.AddComponentParameter(6, "Width", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Width));
         __builder.AddComponentParameter(7, "WidthMode", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Pellazo.Blazor.Enumerations.Radzen.WidthMode>(WidthMode));

@@ -1,0 +1,23 @@
+using Pellazo.Blazor.Models.ViewModels.Common;
+
+namespace Pellazo.Blazor.Models.ViewModels.Bootstrap;
+
+/// <summary>
+/// Represents the view model for a Bootstrap breadcrumb item component.
+/// </summary>
+public class BsBreadcrumbItemViewModel : BreadcrumbItemViewModel
+{
+    /// <summary>
+    /// Gets the complete, space-separated collection of CSS classes to apply to the component.
+    /// </summary>
+    /// <remarks>
+    /// This includes the breadcrumb item class, the active class of an item without a link, and the custom CSS classes.
+    /// </remarks>
+    public override string FullCssClasses
+        => string.Join(' ', new[]
+        {
+            "breadcrumb-item",
+            string.IsNullOrWhiteSpace(Href) ? "active" : null,
+            Css,
+        }.Where(static c => !string.IsNullOrWhiteSpace(c)));
+}

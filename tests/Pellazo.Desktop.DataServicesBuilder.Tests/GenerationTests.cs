@@ -91,7 +91,9 @@ public class GenerationTests
         using var host = new PluginHost();
         var output = Path.Combine(host.Folder, "out");
         host.Get<ProjectStore>().CurrentProfile = CreateProject(output);
-        using var source = new TestDatabaseModelSource(CreateShopModel());
+        var model = CreateShopModel();
+        AddTable(model, "__EFMigrationsHistory", "MigrationId nvarchar(150);ProductVersion nvarchar(32)", 1);
+        using var source = new TestDatabaseModelSource(model);
         var generation = host.Get<GenerationPageViewModel>();
 
         await generation.GenerateCommand.ExecuteAsync(null);
@@ -139,6 +141,7 @@ public class GenerationTests
         Assert.Contains("public partial class ShopDbContext(DbContextOptions<ShopDbContext> options) : DbContext(options), IShopDbContext", text[expected[ObjectType.DbContext]]);
         Assert.Contains("using Acme.Infrastructure.Shop.Persistence.Customers;", text[expected[ObjectType.DbContext]]);
         Assert.Contains("public virtual DbSet<OrderEntity> Orders { get; set; }", text[expected[ObjectType.DbContext]]);
+        Assert.DoesNotContain("MigrationsHistory", text[expected[ObjectType.DbContext]]);
         Assert.Contains("public const string Customers = \"api/customers\";", text[expected[ObjectType.ApiStrings]]);
         Assert.Contains("public static IServiceCollection AddShopInfrastructure(", text[expected[ObjectType.InfrastructureServiceCollectionExtensions]]);
         Assert.Contains("public CustomersClient Customers { get; } = new(httpClient);", text[expected[ObjectType.RestClient]]);

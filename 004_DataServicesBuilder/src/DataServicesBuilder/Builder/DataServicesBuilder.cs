@@ -56,6 +56,16 @@ public sealed class DataServicesBuilder
             }
         }
 
+        // Remove the tables that are not scaffolded (see below), so that no generated file names them.
+        foreach (var table in modelAndMapping.DatabaseModel.Tables.ToArray())
+        {
+            if (table.Name.Equals("__EFMigrationsHistory", StringComparison.OrdinalIgnoreCase)
+                || (table.Schema is not null and not "dbo" && Project.DatabaseSettings.SchemaOption == SchemaOption.DefaultForProvider))
+            {
+                modelAndMapping.DatabaseModel.Tables.Remove(table);
+            }
+        }
+
         var relationshipIndex = RelationshipIndex.Build(modelAndMapping.DatabaseModel,
             Project.Options.TableNamesArePluralized,
             Project.DatabaseSettings.SchemaOption,

@@ -69,9 +69,10 @@ public class GenerationTests
         return project;
     }
 
-    private static string Render(ObjectType type, DatabaseModel model, DatabaseTable? table)
+    private static string Render(ObjectType type, DatabaseModel model, DatabaseTable? table, string interfacePrefix = "I")
     {
         var project = CreateProject("out");
+        project.AdvancedSettings.InterfacePrefix = interfacePrefix;
         var index = RelationshipIndex.Build(model, true, SchemaOption.DefaultForProvider, null, null, null, "Entity");
         var renderer = new DataObjectRenderer(project, new NamespaceHelper(project), new FilenameHelper(project));
         return renderer.Render(type, new DatabaseModelAndTypeMapping(model, DatabaseModelProvider.TypeMappingSource), table, index);
@@ -164,6 +165,16 @@ public class GenerationTests
         Assert.Contains("builder.HasKey(e => new { e.CustomerId, e.Number });", configuration);
         Assert.Contains("builder.Property(e => e.Note)", configuration);
         Assert.Contains("builder.HasOne(e => e.Customer).WithMany(e => e.Orders).HasForeignKey(e => new { e.CustomerId }).OnDelete(DeleteBehavior.Cascade);", configuration);
+    }
+
+    [Fact]
+    public void Templates_NameInterfacesWithTheInterfacePrefix()
+    {
+        var model = CreateShopModel();
+        var orders = model.Tables[1];
+
+        Assert.Contains("public partial interface ContractOrderCommands", Render(ObjectType.IObjectCommands, model, orders, "Contract"));
+        Assert.Contains("public partial class OrderCommands(ContractShopDbContext dbContext)", Render(ObjectType.ObjectCommands, model, orders, "Contract"));
     }
 
     [Fact]

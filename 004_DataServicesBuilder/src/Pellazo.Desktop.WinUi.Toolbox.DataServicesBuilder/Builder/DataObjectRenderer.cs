@@ -82,6 +82,7 @@ internal sealed class DataObjectRenderer
         var databaseName = _project.GetDatabaseName();
         context.Symbols["DatabaseName"] = databaseName;
         context.Symbols["DbContextName"] = databaseName + "DbContext";
+        context.Symbols["InterfacePrefix"] = _project.AdvancedSettings.InterfacePrefix;
 
         // Render template.
         var templateEngine = new TemplateEngine();

@@ -56,11 +56,24 @@ public sealed class DataServicesBuilder
             }
         }
 
-        // Remove the tables that are not scaffolded (see below), so that no generated file names them.
+        // Remove the tables that are not scaffolded, so that no generated file names them.
         foreach (var table in modelAndMapping.DatabaseModel.Tables.ToArray())
         {
-            if (table.Name.Equals("__EFMigrationsHistory", StringComparison.OrdinalIgnoreCase)
-                || (table.Schema is not null and not "dbo" && Project.DatabaseSettings.SchemaOption == SchemaOption.DefaultForProvider))
+            var skip = false;
+
+            // Ignore entity framework migrations-history table
+            if (table.Name.Equals("__EFMigrationsHistory", StringComparison.OrdinalIgnoreCase))
+            {
+                skip = true;
+            }
+
+            // Ignore tables from non-dbo schemas during scaffolding process to prevent namespace clash with domain model.
+            if (table.Schema is not null and not "dbo" && Project.DatabaseSettings.SchemaOption == SchemaOption.DefaultForProvider)
+            {
+                skip = true;
+            }
+
+            if (skip)
             {
                 modelAndMapping.DatabaseModel.Tables.Remove(table);
             }
@@ -88,26 +101,6 @@ public sealed class DataServicesBuilder
         // Generate files specific to each database table
         foreach (var table in modelAndMapping.DatabaseModel.Tables)
         {
-            var skip = false;
-
-            // Ignore entity framework migrations-history table
-            if (table.Name.Equals("__EFMigrationsHistory", StringComparison.OrdinalIgnoreCase))
-            {
-                skip = true;
-            }
-
-            // Ignore tables from non-dbo schemas during scaffolding process to prevent namespace clash with domain model.
-            if (table.Schema is not null and not "dbo" && Project.DatabaseSettings.SchemaOption == SchemaOption.DefaultForProvider)
-            {
-                skip = true;
-            }
-
-            if (skip)
-            {
-                progressInfo.Value += TableObjectCount;
-                continue;
-            }
-
             await WriteAndReportProgress(ObjectType.ApiController, table);
             await WriteAndReportProgress(ObjectType.IObjectCommands, table);
             await WriteAndReportProgress(ObjectType.IObjectEntityFactory, table);

@@ -635,14 +635,9 @@ internal sealed class DataObjectRenderer
     {
         return typeName switch
         {
-            "int" or "Int32" or "System.Int32" => "int",
-            "long" or "Int64" or "System.Int64" => "long",
-            "bool" or "Boolean" or "System.Boolean" => "bool",
-            "decimal" or "Decimal" or "System.Decimal" => "decimal",
-            "double" or "Double" or "System.Double" => "double",
-            "float" or "Single" or "System.Single" => "float",
-            "DateTime" or "System.DateTime" => "datetime",
-            "Guid" or "System.Guid" => "guid",
+            "int" or "long" or "bool" or "decimal" or "double" or "float" => typeName,
+            "DateTime" => "datetime",
+            "Guid" => "guid",
             _ => null
         };
     }

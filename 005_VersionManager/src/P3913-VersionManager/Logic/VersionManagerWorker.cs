@@ -157,17 +157,11 @@ internal sealed class VersionManagerWorker
                 continue;
             }
 
-            Task<string> buildOutput = buildProcess.StandardOutput.ReadToEndAsync(cancellationToken);
-            Task<string> buildError = buildProcess.StandardError.ReadToEndAsync(cancellationToken);
-
-            await buildProcess.WaitForExitAsync(cancellationToken);
-
-            string standardOutput = await buildOutput;
-            string standardError = await buildError;
+            string buildOutput = await ReadOutputToExitAsync(buildProcess, cancellationToken);
 
             if (buildProcess.ExitCode != 0)
             {
-                result.Add(new(csprojFile, false, false, $"Build process exited with code {buildProcess.ExitCode}.{Environment.NewLine}'{standardOutput}{standardError}'"));
+                result.Add(new(csprojFile, false, false, $"Build process exited with code {buildProcess.ExitCode}.{Environment.NewLine}'{buildOutput}'"));
 
                 continue;
             }
@@ -203,17 +197,11 @@ internal sealed class VersionManagerWorker
                 continue;
             }
 
-            Task<string> publishOutput = publishProcess.StandardOutput.ReadToEndAsync(cancellationToken);
-            Task<string> publishError = publishProcess.StandardError.ReadToEndAsync(cancellationToken);
-
-            await publishProcess.WaitForExitAsync(cancellationToken);
-
-            standardOutput = await publishOutput;
-            standardError = await publishError;
+            string publishOutput = await ReadOutputToExitAsync(publishProcess, cancellationToken);
 
             if (publishProcess.ExitCode != 0)
             {
-                result.Add(new(csprojFile, true, false, $"Publish process exited with code {publishProcess.ExitCode}.{Environment.NewLine}'{standardOutput}{standardError}'"));
+                result.Add(new(csprojFile, true, false, $"Publish process exited with code {publishProcess.ExitCode}.{Environment.NewLine}'{publishOutput}'"));
                 continue;
             }
 
@@ -325,6 +313,20 @@ internal sealed class VersionManagerWorker
         VersionStepping.YearMonthDayHour => new(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour),
         _ => throw new NotImplementedException($"VersionStepping '{project.Versioning}' is not supported."),
     };
+
+    /// <summary>
+    /// Reads a process's standard output and error while it runs, so that neither pipe fills up, and waits for it to exit.
+    /// </summary>
+    /// <returns>The standard output followed by the standard error.</returns>
+    private static async Task<string> ReadOutputToExitAsync(Process process, CancellationToken cancellationToken)
+    {
+        Task<string> standardOutput = process.StandardOutput.ReadToEndAsync(cancellationToken);
+        Task<string> standardError = process.StandardError.ReadToEndAsync(cancellationToken);
+
+        await process.WaitForExitAsync(cancellationToken);
+
+        return await standardOutput + await standardError;
+    }
 
     private static Process? StartDotnetBuildProcess(string csprojPath, string outputDirectory)
     {

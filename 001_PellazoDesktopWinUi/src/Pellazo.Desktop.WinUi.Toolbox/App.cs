@@ -83,17 +83,7 @@ public sealed class App : Application, IXamlMetadataProvider
     /// </summary>
     /// <param name="assembly">An assembly whose pages the Toolbox shows.</param>
     public void AddMetadataProviders(Assembly assembly)
-    {
-        foreach (var type in assembly.GetExportedTypes())
-        {
-            if (type is { IsClass: true, IsAbstract: false }
-                && typeof(IXamlMetadataProvider).IsAssignableFrom(type)
-                && type.GetConstructor(Type.EmptyTypes) is not null)
-            {
-                _providers.Add((IXamlMetadataProvider)Activator.CreateInstance(type)!);
-            }
-        }
-    }
+        => _providers.AddRange(PluginCatalog.CreateInstances<IXamlMetadataProvider>(assembly));
 
     /// <summary>
     /// Loads the WinUI control resources and the Toolbox styles, then opens the main window.

@@ -96,9 +96,15 @@ public sealed class MainWindow : Window
             var toolboxVersion = typeof(MainWindow).Assembly.GetName().Version!;
             var settingsStore = new PluginSettingsFileStore(CompanyName, AppName);
 
-            foreach (var plugin in PluginCatalog.Discover(AppContext.BaseDirectory, toolboxVersion))
+            var plugins = PluginCatalog.Discover(AppContext.BaseDirectory, toolboxVersion);
+
+            foreach (var assembly in plugins.Select(p => p.GetType().Assembly).Distinct())
             {
-                app.AddMetadataProviders(plugin.GetType().Assembly);
+                app.AddMetadataProviders(assembly);
+            }
+
+            foreach (var plugin in plugins)
+            {
                 plugin.Initialize(settingsStore, _dialogService);
 
                 var item = CreateNavigationViewItem(plugin, plugin.RootNavigationItem);

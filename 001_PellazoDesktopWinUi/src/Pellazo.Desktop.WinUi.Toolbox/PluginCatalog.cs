@@ -55,15 +55,8 @@ internal static class PluginCatalog
 
         foreach (var assembly in assemblies)
         {
-            var types = assembly
-                .GetExportedTypes()
-                .Where(IsPluginType)
-                .OrderBy(t => t.FullName, StringComparer.Ordinal);
-
-            foreach (var type in types)
+            foreach (var plugin in CreateInstances<IPlugin>(assembly))
             {
-                var plugin = (IPlugin)Activator.CreateInstance(type)!;
-
                 if (IsCompatible(plugin, toolboxVersion) && ids.Add(plugin.Id))
                 {
                     plugins.Add(plugin);
@@ -75,13 +68,19 @@ internal static class PluginCatalog
     }
 
     /// <summary>
-    /// Gets a value indicating whether a type is a plugin the catalogue can create.
+    /// Creates an instance of each public class of an assembly that implements a type and has a parameterless
+    /// constructor, in the order of their full names.
     /// </summary>
-    /// <param name="type">The type.</param>
-    private static bool IsPluginType(Type type)
-        => type is { IsClass: true, IsAbstract: false }
-            && typeof(IPlugin).IsAssignableFrom(type)
-            && type.GetConstructor(Type.EmptyTypes) is not null;
+    /// <typeparam name="T">The implemented type.</typeparam>
+    /// <param name="assembly">The assembly to search.</param>
+    public static IEnumerable<T> CreateInstances<T>(Assembly assembly)
+        => assembly
+            .GetExportedTypes()
+            .Where(type => type is { IsClass: true, IsAbstract: false }
+                && typeof(T).IsAssignableFrom(type)
+                && type.GetConstructor(Type.EmptyTypes) is not null)
+            .OrderBy(type => type.FullName, StringComparer.Ordinal)
+            .Select(type => (T)Activator.CreateInstance(type)!);
 
     /// <summary>
     /// Gets a value indicating whether a plugin supports a Toolbox version.

@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Reflection;
 using Microsoft.AspNetCore.Components;
 using Pellazo.Blazor.Models.ViewModels.Abstractions;
@@ -13,6 +14,11 @@ public abstract class UwViewModelComponent<TViewModel> : UwComponent
     where TViewModel : BaseViewModel, new()
 {
     #region Fields
+
+    /// <summary>
+    /// Per component type, the parameters copied into the view model and the view model property each goes to.
+    /// </summary>
+    private static readonly ConcurrentDictionary<Type, (PropertyInfo Parameter, PropertyInfo Target)[]> ParameterTargets = new();
 
     private TViewModel? _parameterViewModel;
 
@@ -45,7 +51,7 @@ public abstract class UwViewModelComponent<TViewModel> : UwComponent
     /// <summary>
     /// Gets the view model in effect: <see cref="Model"/>, else one built from the component's parameters.
     /// </summary>
-    protected TViewModel EffectiveViewModel => Model ?? (_parameterViewModel ??= CreateViewModelFromParameters());
+    protected TViewModel EffectiveViewModel => Model ?? _parameterViewModel!;
 
     #endregion
 
@@ -67,7 +73,24 @@ public abstract class UwViewModelComponent<TViewModel> : UwComponent
     {
         TViewModel viewModel = new();
 
-        foreach (PropertyInfo parameter in GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
+        foreach ((PropertyInfo parameter, PropertyInfo target) in ParameterTargets.GetOrAdd(GetType(), FindParameterTargets))
+        {
+            target.SetValue(viewModel, parameter.GetValue(this));
+        }
+
+        return viewModel;
+    }
+
+    /// <summary>
+    /// Finds each parameter of a component type whose name and type match a writable property of the view model.
+    /// </summary>
+    /// <param name="componentType">The component type.</param>
+    /// <returns>The parameters with their view model properties.</returns>
+    private static (PropertyInfo Parameter, PropertyInfo Target)[] FindParameterTargets(Type componentType)
+    {
+        var targets = new List<(PropertyInfo Parameter, PropertyInfo Target)>();
+
+        foreach (PropertyInfo parameter in componentType.GetProperties(BindingFlags.Instance | BindingFlags.Public))
         {
             if (parameter.GetCustomAttribute<ParameterAttribute>() is null
                 || parameter.Name is nameof(Model) or nameof(AdditionalAttributes))
@@ -78,11 +101,11 @@ public abstract class UwViewModelComponent<TViewModel> : UwComponent
             PropertyInfo? target = typeof(TViewModel).GetProperty(parameter.Name, BindingFlags.Instance | BindingFlags.Public);
             if (target is { CanWrite: true } && target.PropertyType.IsAssignableFrom(parameter.PropertyType))
             {
-                target.SetValue(viewModel, parameter.GetValue(this));
+                targets.Add((parameter, target));
             }
         }
 
-        return viewModel;
+        return [.. targets];
     }
 
     #endregion

@@ -44,24 +44,34 @@ public static class EnumHelper
 
 		for (int i = 1; i < name.Length; i++)
 		{
-			char current = name[i];
-			char previous = name[i - 1];
-
-			bool case1 = char.IsUpper(current) && char.IsLower(previous);
-
-			bool case2 = char.IsUpper(current) && char.IsUpper(previous) && (i + 1 < name.Length) && char.IsLower(name[i + 1]) && !((i + 2 < name.Length) && char.IsDigit(name[i + 2]));
-
-			bool case3 = char.IsLetter(current) && char.IsDigit(previous);
-
-			if (case1 || case2 || case3)
+			if (IsWordStart(name, i))
 			{
 				sb.Append(' ');
 			}
 
-			sb.Append(current);
+			sb.Append(name[i]);
 		}
 
 		return sb.ToString();
+	}
+
+	/// <summary>
+	/// Gets a value indicating whether the character at an index (greater than 0) of an identifier starts a new word:
+	/// an upper-case letter after a lower-case one, the last capital of an acronym followed by a lower-case letter,
+	/// or a letter after a digit.
+	/// </summary>
+	internal static bool IsWordStart(string name, int i)
+	{
+		char current = name[i];
+		char previous = name[i - 1];
+
+		bool case1 = char.IsUpper(current) && char.IsLower(previous);
+
+		bool case2 = char.IsUpper(current) && char.IsUpper(previous) && (i + 1 < name.Length) && char.IsLower(name[i + 1]) && !((i + 2 < name.Length) && char.IsDigit(name[i + 2]));
+
+		bool case3 = char.IsLetter(current) && char.IsDigit(previous);
+
+		return case1 || case2 || case3;
 	}
 
 	public static string GetJoinedFlagsEnumTexts<TEnum>(TEnum value) where TEnum : struct, Enum

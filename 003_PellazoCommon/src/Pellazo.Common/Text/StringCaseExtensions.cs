@@ -1,5 +1,6 @@
 using System.Net;
 using System.Text;
+using Pellazo.Common.Enums;
 
 namespace Pellazo.Common.Text;
 
@@ -9,7 +10,7 @@ namespace Pellazo.Common.Text;
 public static class StringCaseExtensions
 {
 	/// <summary>
-	/// Converts the string to the specified case, splitting words as <see cref="Enums.EnumHelper.GetDefaultEnumText(Enum)"/> does.
+	/// Converts the string to the specified case, splitting words as <see cref="EnumHelper.GetDefaultEnumText(Enum)"/> does.
 	/// </summary>
 	public static string ToCase(this string value, StringCaseType caseType)
 	{
@@ -63,17 +64,9 @@ public static class StringCaseExtensions
 				continue;
 			}
 
-			if (sb.Length > 0)
+			if (sb.Length > 0 && EnumHelper.IsWordStart(name, i))
 			{
-				char previous = name[i - 1];
-				bool case1 = char.IsUpper(current) && char.IsLower(previous);
-				bool case2 = char.IsUpper(current) && char.IsUpper(previous) && (i + 1 < name.Length) && char.IsLower(name[i + 1]) && !((i + 2 < name.Length) && char.IsDigit(name[i + 2]));
-				bool case3 = char.IsLetter(current) && char.IsDigit(previous);
-
-				if (case1 || case2 || case3)
-				{
-					Flush();
-				}
+				Flush();
 			}
 
 			sb.Append(current);

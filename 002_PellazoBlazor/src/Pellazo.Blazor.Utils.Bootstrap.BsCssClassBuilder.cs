@@ -21,4 +21,12 @@ public static class BsCssClassBuilder
         var classes = $"{textColor.ToCssClass()} {backgroundColor.ToCssClass()}";
         return classes.Trim();
     }
+
+    /// <summary>
+    /// Joins CSS classes with spaces, leaving out the null and empty ones.
+    /// </summary>
+    /// <param name="classes">The CSS classes.</param>
+    /// <returns>The space-separated classes.</returns>
+    public static string Join(params string?[] classes)
+        => string.Join(' ', classes.Where(static c => !string.IsNullOrWhiteSpace(c)));
 }

@@ -41,13 +41,11 @@ public partial class BsBadgeViewModel : BadgeViewModel
     /// This includes the badge class, the colour, pill, position and attention classes, and the custom CSS classes.
     /// </remarks>
     public override string FullCssClasses
-        => string.Join(' ', new[]
-        {
+        => BsCssClassBuilder.Join(
             "badge",
             BsCssClassBuilder.GetCssClasses(TextColor, BackgroundColor, TextBackgroundColor),
             Pill ? "rounded-pill" : null,
             Position.ToCssClass(),
             Attention.ToCssClass(),
-            Css,
-        }.Where(static c => !string.IsNullOrWhiteSpace(c)));
+            Css);
 }

@@ -1,4 +1,5 @@
 using Pellazo.Blazor.Models.ViewModels.Common;
+using Pellazo.Blazor.Utils.Bootstrap;
 
 namespace Pellazo.Blazor.Models.ViewModels.Bootstrap;
 
@@ -14,10 +15,8 @@ public class BsBreadcrumbItemViewModel : BreadcrumbItemViewModel
     /// This includes the breadcrumb item class, the active class of an item without a link, and the custom CSS classes.
     /// </remarks>
     public override string FullCssClasses
-        => string.Join(' ', new[]
-        {
+        => BsCssClassBuilder.Join(
             "breadcrumb-item",
             string.IsNullOrWhiteSpace(Href) ? "active" : null,
-            Css,
-        }.Where(static c => !string.IsNullOrWhiteSpace(c)));
+            Css);
 }

@@ -1,5 +1,6 @@
 using Pellazo.Blazor.Enumerations.Common;
 using Pellazo.Blazor.Models.ViewModels.Common;
+using Pellazo.Blazor.Utils.Bootstrap;
 
 namespace Pellazo.Blazor.Models.ViewModels.Bootstrap;
 
@@ -15,9 +16,7 @@ public class BsButtonGroupViewModel : ButtonGroupViewModel
     /// This includes the horizontal or vertical button group class and the custom CSS classes.
     /// </remarks>
     public override string FullCssClasses
-        => string.Join(' ', new[]
-        {
+        => BsCssClassBuilder.Join(
             Orientation == Orientation.Vertical ? "btn-group-vertical" : "btn-group",
-            Css,
-        }.Where(static c => !string.IsNullOrWhiteSpace(c)));
+            Css);
 }

@@ -2,6 +2,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using Pellazo.Blazor.Enumerations.Bootstrap;
 using Pellazo.Blazor.Extensions.Bootstrap;
 using Pellazo.Blazor.Models.ViewModels.Common;
+using Pellazo.Blazor.Utils.Bootstrap;
 
 namespace Pellazo.Blazor.Models.ViewModels.Bootstrap;
 
@@ -52,14 +53,12 @@ public partial class BsButtonViewModel : ButtonViewModel
     /// This includes the button class, the variant, size and pill classes, the active and disabled states, and the custom CSS classes.
     /// </remarks>
     public override string FullCssClasses
-        => string.Join(' ', new[]
-        {
+        => BsCssClassBuilder.Join(
             "btn",
-            Variant == BsButtonVariant.None ? null : Variant.ToCssClass(IsOutlined),
+            Variant.ToCssClass(IsOutlined),
             Size.ToCssClass("btn"),
             IsPill ? "rounded-pill" : null,
             IsToggle && IsToggleActive ? "active" : null,
             Element == BsButtonElement.Link && !IsEnabled ? "disabled" : null,
-            Css,
-        }.Where(static c => !string.IsNullOrWhiteSpace(c)));
+            Css);
 }

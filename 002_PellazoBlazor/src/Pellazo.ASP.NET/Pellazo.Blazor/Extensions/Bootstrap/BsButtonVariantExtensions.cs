@@ -19,5 +19,7 @@ public static class BsButtonVariantExtensions
     /// </code>
     /// </example>
     public static string ToCssClass(this BsButtonVariant variant, bool isOutlined) =>
-        BsCssClassBuilder.GetCssClass<BsButtonVariant>(isOutlined ? "btn-outline" : "btn", variant);
+        variant == BsButtonVariant.None
+            ? ""
+            : BsCssClassBuilder.GetCssClass<BsButtonVariant>(isOutlined ? "btn-outline" : "btn", variant);
 }

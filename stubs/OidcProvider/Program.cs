@@ -6,6 +6,7 @@
 // (discovery/v2.0/keys) and end-session (oauth2/v2.0/logout). Nothing is checked but the one-time code:
 // every user name is accepted, and the object id (oid) is derived from the name, so a name always has the same id.
 
+using System.Buffers.Text;
 using System.Collections.Concurrent;
 using System.Net;
 using System.Security.Cryptography;
@@ -108,7 +109,7 @@ public static class OidcProviderServer
             {
                 keys = new[]
                 {
-                    new { kid = KeyId, use = "sig", kty = "RSA", alg = "RS256", n = Base64Url(parameters.Modulus!), e = Base64Url(parameters.Exponent!) },
+                    new { kid = KeyId, use = "sig", kty = "RSA", alg = "RS256", n = Base64Url.EncodeToString(parameters.Modulus!), e = Base64Url.EncodeToString(parameters.Exponent!) },
                 },
             });
         });
@@ -119,7 +120,7 @@ public static class OidcProviderServer
 
             foreach (var (key, value) in request.Query)
             {
-                fields.Append($"<input type=\"hidden\" name=\"{Html(key)}\" value=\"{Html(value.ToString())}\" />");
+                fields.Append(HiddenInput(key, value.ToString()));
             }
 
             return Results.Content($"""
@@ -158,7 +159,7 @@ public static class OidcProviderServer
 
             if (responseType.Contains("code"))
             {
-                var code = Base64Url(RandomNumberGenerator.GetBytes(32));
+                var code = Base64Url.EncodeToString(RandomNumberGenerator.GetBytes(32));
                 Grants[code] = grant;
                 response["code"] = code;
             }
@@ -181,11 +182,13 @@ public static class OidcProviderServer
                 return Results.Json(new { error = "invalid_grant" }, statusCode: StatusCodes.Status400BadRequest);
             }
 
+            var token = CreateIdToken(grant);
+
             return Results.Json(new
             {
                 token_type = "Bearer",
-                id_token = CreateIdToken(grant),
-                access_token = CreateIdToken(grant),
+                id_token = token,
+                access_token = token,
                 expires_in = 3600,
             });
         });
@@ -193,9 +196,9 @@ public static class OidcProviderServer
         app.MapGet(Prefix + "/oauth2/v2.0/logout", (string? post_logout_redirect_uri, string? state) =>
             string.IsNullOrEmpty(post_logout_redirect_uri)
                 ? Results.Content("<!DOCTYPE html><html><body><p>Signed out.</p></body></html>", "text/html")
-                : Results.Redirect(string.IsNullOrEmpty(state)
-                                       ? post_logout_redirect_uri
-                                       : $"{post_logout_redirect_uri}{(post_logout_redirect_uri.Contains('?') ? '&' : '?')}state={Uri.EscapeDataString(state)}"));
+                : string.IsNullOrEmpty(state)
+                    ? Results.Redirect(post_logout_redirect_uri)
+                    : Respond(post_logout_redirect_uri, "query", new() { ["state"] = state }));
 
         return app;
     }
@@ -207,7 +210,7 @@ public static class OidcProviderServer
     {
         if (responseMode == "form_post")
         {
-            var inputs = string.Concat(response.Select(p => $"<input type=\"hidden\" name=\"{Html(p.Key)}\" value=\"{Html(p.Value)}\" />"));
+            var inputs = string.Concat(response.Select(p => HiddenInput(p.Key, p.Value)));
 
             return Results.Content($"""
                 <!DOCTYPE html>
@@ -252,17 +255,17 @@ public static class OidcProviderServer
             payload["nonce"] = grant.Nonce;
         }
 
-        var content = $"{Base64Url(JsonSerializer.SerializeToUtf8Bytes(header))}.{Base64Url(JsonSerializer.SerializeToUtf8Bytes(payload))}";
+        var content = $"{Base64Url.EncodeToString(JsonSerializer.SerializeToUtf8Bytes(header))}.{Base64Url.EncodeToString(JsonSerializer.SerializeToUtf8Bytes(payload))}";
         var signature = SigningKey.SignData(Encoding.ASCII.GetBytes(content), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
 
-        return $"{content}.{Base64Url(signature)}";
+        return $"{content}.{Base64Url.EncodeToString(signature)}";
     }
 
     private static string BaseUrl(HttpRequest request) => $"{request.Scheme}://{request.Host}";
 
     private static string Issuer(HttpRequest request, string tenant) => $"{BaseUrl(request)}/{tenant}/v2.0/";
 
-    private static string Base64Url(byte[] bytes) => Convert.ToBase64String(bytes).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+    private static string HiddenInput(string name, string value) => $"<input type=\"hidden\" name=\"{Html(name)}\" value=\"{Html(value)}\" />";
 
     private static string Html(string value) => WebUtility.HtmlEncode(value);
 

@@ -6,7 +6,17 @@ if (args.Length != 1)
     return 1;
 }
 
-var document = ClausewitzParser.ParseStatic(File.ReadAllText(args[0]));
+ClausewitzDocument document;
+try
+{
+    document = ClausewitzParser.ParseStatic(File.ReadAllText(args[0]));
+}
+catch (ClausewitzParseException ex)
+{
+    Console.Error.WriteLine($"{args[0]}({ex.Line},{ex.Column}): {ex.Message}");
+    return 2;
+}
+
 var country = document.Query().RequireNamedCollection("country").Query();
 
 Console.WriteLine($"Top-level entries: {string.Join(", ", document.Query().Names())}");

@@ -116,6 +116,7 @@ public class ConversionTests
     public async Task GenericSerializer_RoundTripsThroughFile()
     {
         var dir = Directory.CreateTempSubdirectory("pellazo-json-");
+        var current = Environment.CurrentDirectory;
         try
         {
             var file = Path.Combine(dir.FullName, "sub", "map.json");
@@ -130,9 +131,14 @@ public class ConversionTests
             Assert.Equal((map.Name, map.Day, map.Origin, map.Size), (read.Name, read.Day, read.Origin, read.Size));
             Assert.Equal(map.Cells, read.Cells);
             Assert.Equal(map.Origin, GenericSerializer<Map>.Deserialize(GenericSerializer<Map>.Serialize(map)).Origin);
+
+            Environment.CurrentDirectory = dir.FullName;
+            await GenericSerializer<Map>.SerializeAsync("map.json", map, useCache: false);
+            Assert.True(File.Exists(Path.Combine(dir.FullName, "map.json")));
         }
         finally
         {
+            Environment.CurrentDirectory = current;
             dir.Delete(recursive: true);
         }
     }

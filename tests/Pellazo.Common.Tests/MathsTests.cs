@@ -111,6 +111,12 @@ public class MathsTests
         var withNormals = GeometryUtils.CreateBox(2, 4, 6, createNormals: true);
         Assert.Equal(36 * 6, withNormals.Length);
         Assert.Equal([-1, 2, -3, 0, 0, -1], withNormals[..6]);
+        var windings = withNormals.Chunk(18).Select(t =>
+        {
+            Vector3 a = new(t[0], t[1], t[2]), b = new(t[6], t[7], t[8]), c = new(t[12], t[13], t[14]);
+            return MathF.Sign(Vector3.Dot(Vector3.Cross(b - a, c - a), new Vector3(t[3], t[4], t[5])));
+        });
+        Assert.Single(windings.Distinct());
     }
 
     #endregion

@@ -39,7 +39,7 @@ public class NetTests
         await using (var smtp = new SmtpHelper(settings))
         {
             await smtp.SendMessageAsync(
-                [new EmailRecipient("to@example.test"), new EmailRecipient("cc@example.test", EmailRecipientType.Cc)],
+                [new EmailRecipient("to@example.test"), new EmailRecipient("cc@example.test", EmailRecipientType.Cc), new EmailRecipient("bcc@example.test", EmailRecipientType.Bcc)],
                 "Hello", "Body line", bodyIsHtml: false);
         }
 
@@ -48,6 +48,8 @@ public class NetTests
         Assert.Contains("MAIL FROM:<from@example.test>", transcript);
         Assert.Equal(!debugMode, transcript.Contains("RCPT TO:<to@example.test>"));
         Assert.Equal(!debugMode, transcript.Contains("RCPT TO:<cc@example.test>"));
+        Assert.Equal(!debugMode, transcript.Contains("RCPT TO:<bcc@example.test>"));
+        Assert.DoesNotContain(transcript.Split('\n'), line => line.StartsWith("Bcc:", StringComparison.OrdinalIgnoreCase));
         Assert.Equal(debugMode, transcript.Contains("RCPT TO:<debug@example.test>"));
         Assert.Equal(debugMode, transcript.Contains("recipients.json"));
         Assert.Contains("Subject: Hello", transcript);
@@ -189,6 +191,7 @@ public class NetTests
         var answer = Task.Run(async () =>
         {
             var request = await browser.ReceiveAsync();
+            await browser.SendAsync(new byte[] { 0x05 }, request.RemoteEndPoint);
             var text = Encoding.ASCII.GetBytes("ServerName;DBHOST;InstanceName;SQLEXPRESS;IsClustered;No;Version;16.0.1000.6;tcp;1433;;ServerName;DBHOST;InstanceName;MAIN;IsClustered;Yes;Version;16.0.1000.6;tcp;1434;;");
             var response = new byte[3 + text.Length];
             response[0] = 0x05;

@@ -58,6 +58,9 @@ public class TextTests
     public static TheoryData<Exception, string> LocalizedExceptions => new()
     {
         { Exceptions.IndexOutOfRange(1, 6, 9), "The index must be between 1 and 6, but was 9." },
+        { Exceptions.MinimumNotMet("count", 2), "'count' must be at least 2." },
+        { Exceptions.ValueMustNotBeNull("name"), "'name' must not be null." },
+        { Exceptions.TypeCannotBeNull("T"), "Type 'T' cannot be null." },
         { Exceptions.KeyMismatch("Id", 1, 2), "The key 'Id' does not match: '1' differs from '2'." },
         { Exceptions.ElementNotFound("x"), "Element 'x' was not found." },
         { Exceptions.WrongTenant(Guid.Empty, Guid.Empty), $"Object '{Guid.Empty}' does not belong to tenant '{Guid.Empty}'." },
@@ -69,7 +72,7 @@ public class TextTests
     [MemberData(nameof(LocalizedExceptions))]
     public void Exceptions_FormatResourceTexts(Exception exception, string expected)
     {
-        Assert.Contains(expected, exception.Message);
+        Assert.Equal(expected, exception.Message);
     }
 
     [Fact]

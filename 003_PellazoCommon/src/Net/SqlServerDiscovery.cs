@@ -35,6 +35,11 @@ public static class SqlServerDiscovery
 			try
 			{
 				var response = await client.ReceiveAsync(timeoutCts.Token);
+				if (response.Buffer.Length < 3)
+				{
+					continue;
+				}
+
 				// The reply starts with a 3-byte header: 0x05 and the length of the data.
 				var payload = Encoding.ASCII.GetString(response.Buffer, 3, Math.Max(response.Buffer.Length - 3, 0));
 

@@ -55,7 +55,7 @@ namespace Pellazo.Common.Factories
         /// <param name="actual">The actual index value that was provided.</param>
         /// <returns>An <see cref="ArgumentOutOfRangeException"/> describing the range violation.</returns>
         public static ArgumentOutOfRangeException IndexOutOfRange(int min, int max, int actual)
-            => new(string.Format(Resources.Localization.E0006IndexOutOfRange012, min, max, actual));
+            => new(null, string.Format(Resources.Localization.E0006IndexOutOfRange012, min, max, actual));
 
         /// <summary>
         /// Creates an exception for when an operation expects a specific type but encounters another type.
@@ -170,7 +170,7 @@ namespace Pellazo.Common.Factories
         /// <param name="minimum">The minimum value that the parameter must meet or exceed.</param>
         /// <returns>An <see cref="ArgumentOutOfRangeException"/> indicating the minimum constraint violation.</returns>
         public static ArgumentOutOfRangeException MinimumNotMet(string parameter, int minimum)
-            => new(string.Format(Resources.Localization.E0021MinimumNotMet01, parameter, minimum));
+            => new(null, string.Format(Resources.Localization.E0021MinimumNotMet01, parameter, minimum));
 
         /// <summary>
         /// Creates an exception for when an enum value is out of range and not supported.
@@ -283,7 +283,7 @@ namespace Pellazo.Common.Factories
         /// <param name="valueName">The name of the value that must not be null.</param>
         /// <returns>An <see cref="ArgumentNullException"/> describing the null constraint violation.</returns>
         public static ArgumentNullException ValueMustNotBeNull(string valueName)
-            => new(string.Format(Resources.Localization.E0035ValueMustNotBeNull0, valueName));
+            => new(null, string.Format(Resources.Localization.E0035ValueMustNotBeNull0, valueName));
 
         /// <summary>
         /// Creates an exception for when a size exceeds a configured maximum file size.
@@ -308,7 +308,7 @@ namespace Pellazo.Common.Factories
         /// <param name="typeName">The name of the type that cannot be null.</param>
         /// <returns>An <see cref="ArgumentNullException"/> describing the null type constraint violation.</returns>
         public static ArgumentNullException TypeCannotBeNull(string typeName)
-            => new(string.Format(Resources.Localization.E0038TypeCannotBeNull0, typeName));
+            => new(null, string.Format(Resources.Localization.E0038TypeCannotBeNull0, typeName));
 
         /// <summary>
         /// Creates an exception for when a value cannot be parsed or converted to the specified type.

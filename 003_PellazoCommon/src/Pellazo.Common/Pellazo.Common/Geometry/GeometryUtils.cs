@@ -125,10 +125,10 @@ public static class GeometryUtils
         // bottom
         localX = 0f; localY = -1f; localZ = 0f;
         AddVertex(-dx, -dy, -dz, localX, localY, localZ);
-        AddVertex(dx, -dy, -dz, localX, localY, localZ);
-        AddVertex(dx, -dy, dz, localX, localY, localZ);
-        AddVertex(dx, -dy, dz, localX, localY, localZ);
         AddVertex(-dx, -dy, dz, localX, localY, localZ);
+        AddVertex(dx, -dy, dz, localX, localY, localZ);
+        AddVertex(dx, -dy, dz, localX, localY, localZ);
+        AddVertex(dx, -dy, -dz, localX, localY, localZ);
         AddVertex(-dx, -dy, -dz, localX, localY, localZ);
         
         return vertices.ToArray();

@@ -20,7 +20,7 @@ namespace Pellazo.Common.IO
         public static void EnsureDirectoryExists(this string filePath)
         {
             string directory = Path.GetDirectoryName(filePath);
-            if (directory is not null && !Directory.Exists(directory))
+            if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
             {
                 Directory.CreateDirectory(directory);
             }

@@ -22,7 +22,8 @@ namespace Pellazo.Common.Mail
 
         public SmtpHelper(SmtpSettings settings)
         {
-            FormatOptions = FormatOptions.Default;
+            FormatOptions = FormatOptions.Default.Clone();
+            FormatOptions.HiddenHeaders.Add(HeaderId.Bcc);
             Settings = settings;
             _semaphore = new(1, 1);
         }

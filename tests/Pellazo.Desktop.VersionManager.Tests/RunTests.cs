@@ -58,9 +58,17 @@ public class RunTests
     public async Task EvaluateAndApply_BumpEveryVersionElementOutsideBinAndObj(VersionStepping stepping)
     {
         using var temp = new TempFolder();
-        var csproj = CreateLibrary(temp, "Lib");
-        var manifest = temp.Write("Lib/app.manifest",
-            """<assembly xmlns="urn:schemas-microsoft-com:asm.v1" manifestVersion="1.0"><assemblyIdentity version="1.2.3.0" name="Lib" /></assembly>""");
+        var csproj = temp.Write("Lib/Lib.csproj", File.ReadAllText(CreateLibrary(temp, "Lib"))
+            .Replace("</Project>", """<ItemGroup><PackageReference Include="Dep"><Version>6.0.0.0</Version></PackageReference></ItemGroup></Project>"""));
+        var manifest = temp.Write("Lib/app.manifest", """
+            <assembly xmlns="urn:schemas-microsoft-com:asm.v1" manifestVersion="1.0">
+              <assemblyIdentity version="1.2.3.0" name="Lib" />
+              <dependency><dependentAssembly>
+                <assemblyIdentity type="win32" name="Microsoft.Windows.Common-Controls" version="6.0.0.0"
+                                  processorArchitecture="*" publicKeyToken="6595b64144ccf1df" language="*" />
+              </dependentAssembly></dependency>
+            </assembly>
+            """);
         var copy = temp.Write("Lib/bin/Copy.csproj", File.ReadAllText(csproj));
         var nuspec = temp.Write("Lib/obj/Lib.nuspec", "<package><metadata><version>1.2.3.0</version></metadata></package>");
 
@@ -84,8 +92,8 @@ public class RunTests
         await vm.ApplyCommand.ExecuteAsync(null);
 
         var written = XDocument.Load(csproj).Descendants().Where(e => e.Name.LocalName.EndsWith("Version")).Select(e => e.Value)
-            .Append(XDocument.Load(manifest).Root!.Elements().Single().Attribute("version")!.Value);
-        Assert.Equal(Enumerable.Repeat(target.ToString(), 5), written);
+            .Concat(XDocument.Load(manifest).Descendants().Where(e => e.Name.LocalName == "assemblyIdentity").Select(e => e.Attribute("version")!.Value));
+        Assert.Equal([.. Enumerable.Repeat(target.ToString(), 4), "6.0.0.0", target.ToString(), "6.0.0.0"], written);
         Assert.Contains("1.2.3.0", File.ReadAllText(copy));
         Assert.Contains("1.2.3.0", File.ReadAllText(nuspec));
     }

@@ -94,18 +94,20 @@ internal sealed class VersionManagerWorker
 
             (XDocument document, List<XElement> elements) = await ParseDocumentAndGetElementsAsync(file, evaluationResult.TagNames, cancellationToken);
 
-            foreach (XElement element in elements.Where(e => e.Name == version.Key))
-            {
-                XAttribute? attribute = element.Attribute("version");
+            // The element this version was read from: the same place among the file's elements of its name.
+            int index = evaluationResult.Versions.TakeWhile(v => !ReferenceEquals(v, version)).Count(v => v.File == version.File && v.Key == version.Key);
 
-                if (attribute is null)
-                {
-                    element.Value = version.Target.ToString();
-                }
-                else
-                {
-                    attribute.Value = version.Target.ToString();
-                }
+            XElement element = elements.Where(e => e.Name == version.Key).ElementAt(index);
+
+            XAttribute? attribute = element.Attribute("version");
+
+            if (attribute is null)
+            {
+                element.Value = version.Target.ToString();
+            }
+            else
+            {
+                attribute.Value = version.Target.ToString();
             }
 
             await using FileStream stream = new(file, FileMode.Create, FileAccess.Write, FileShare.None, 32768, true);
@@ -297,6 +299,9 @@ internal sealed class VersionManagerWorker
 
         List<XElement> elements = document.Descendants()
             .Where(e => tagSet.Contains(e.Name.LocalName))
+            // Only the project's own versions: not those of an item (a package reference) or of a dependent assembly.
+            .Where(e => !e.Ancestors().Any(a => a.Name.LocalName is "ItemGroup" or "dependentAssembly"))
+            .Where(e => Version.TryParse(e.Attribute("version")?.Value ?? e.Value, out _))
             .ToList();
 
         return (document, elements);

@@ -54,12 +54,17 @@ internal sealed partial class Browser : IDisposable
     }
 
     /// <summary>
-    /// Signs in at the sample's sign-in endpoint, entering the user name at the provider, and follows every
-    /// redirect and form post up to the page the sign-in ends on.
+    /// Signs in at the sample's sign-in endpoint and follows it up to the page the sign-in ends on.
     /// </summary>
-    public async Task<(Uri Address, string Html)> SignInAsync(Uri sample, string userName, string returnUrl)
+    public Task<(Uri Address, string Html)> SignInAsync(Uri sample, string userName, string returnUrl)
+        => FollowSignInAsync(new Uri(sample, "Identity/SignIn?returnUrl=" + Uri.EscapeDataString(returnUrl)), userName);
+
+    /// <summary>
+    /// Opens the address, enters the user name at the provider when it asks, and follows every redirect and form
+    /// post up to the page the round trip ends on.
+    /// </summary>
+    public async Task<(Uri Address, string Html)> FollowSignInAsync(Uri address, string userName)
     {
-        var address = new Uri(sample, "Identity/SignIn?returnUrl=" + Uri.EscapeDataString(returnUrl));
         var response = await SendAsync(address);
 
         for (var hop = 0; hop < 10; hop++)

@@ -42,8 +42,14 @@ public sealed class SampleServerTests(SampleServerFixture server) : IClassFixtur
     [InlineData("Mia", true)]
     public async Task ModerationPolicyRefusesUsersBelowModerator(string userName, bool admitted)
     {
+        using var challenged = new Browser();
+        var (address, html) = await challenged.FollowSignInAsync(new Uri(server.Address, "moderation"), userName);
+
+        Assert.Equal(admitted, address.AbsolutePath == "/moderation" && html.Contains("Only moderators"));
+
         using var browser = new Browser();
         await browser.SignInAsync(server.Address, userName, "/");
+        await browser.FollowSignInAsync(new Uri(server.Address, "Identity/EditProfile"), userName);
 
         using var response = await browser.SendAsync(new Uri(server.Address, "moderation"));
 

@@ -42,9 +42,16 @@ public class AlertServiceTests
     }
 
     [Fact]
-    public async Task ShowSuccess_HidesItselfAfterThreeSeconds()
+    public async Task ShowSuccess_HidesItselfAfterThreeSecondsButNotALaterAlert()
     {
         var alerts = new RzAlertService();
+        alerts.ShowSuccess("Done");
+        alerts.Show("Failed", AlertStyle.Danger);
+
+        await Task.Delay(TimeSpan.FromSeconds(3.5));
+
+        Assert.Equal((true, AlertStyle.Danger), (alerts.IsVisible, alerts.AlertStyle));
+
         var hidden = new TaskCompletionSource();
         alerts.OnChange += () =>
         {

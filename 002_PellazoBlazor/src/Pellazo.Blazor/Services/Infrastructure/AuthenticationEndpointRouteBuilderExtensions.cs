@@ -96,9 +96,9 @@ public static class AuthenticationEndpointRouteBuilderExtensions
         AuthenticationEndpointRouteBuilderOptions options)
     {
         var group = endpoints.MapGroup($"/{options.Prefix}");
-        _ = group.MapGet($"/{options.ResetPasswordPattern}", OpenIdConnectResetPassword)
+        _ = group.MapGet($"/{options.ResetPasswordPattern}", (IOptionsMonitor<MicrosoftIdentityOptions> optionsMonitor) => OpenIdConnectResetPassword(options, optionsMonitor))
             .AllowAnonymous();
-        _ = group.MapGet($"/{options.SignUpPattern}", OpenIdConnectSignUp)
+        _ = group.MapGet($"/{options.SignUpPattern}", (IOptionsMonitor<MicrosoftIdentityOptions> optionsMonitor) => OpenIdConnectSignUp(options, optionsMonitor))
             .AllowAnonymous();
         _ = group.MapGet($"/{options.SignInPattern}", (string? returnUrl) => OpenIdConnectSignIn(options, returnUrl))
             .AllowAnonymous();
@@ -107,7 +107,8 @@ public static class AuthenticationEndpointRouteBuilderExtensions
             (HttpContext httpContext, string? returnUrl, ClaimsPrincipal claimsPrincipal, IConfiguration configuration,
              [FromServices] ValidateCallbacks callbacks, [FromServices] IIdentityClaimProvider? claimProvider) =>
                 OpenIdConnectValidate(httpContext, returnUrl, claimsPrincipal, configuration, callbacks, options, claimProvider));
-        _ = group.MapGet($"/{options.EditProfilePattern}", OpenIdConnectEditProfile);
+        _ = group.MapGet($"/{options.EditProfilePattern}",
+            (HttpContext httpContext, IOptionsMonitor<MicrosoftIdentityOptions> optionsMonitor) => OpenIdConnectEditProfile(options, httpContext, optionsMonitor));
         _ = group.MapGet($"/{options.SignOutPattern}", OpenIdConnectSignOut);
 
         return endpoints;
@@ -116,12 +117,14 @@ public static class AuthenticationEndpointRouteBuilderExtensions
     /// <summary>
     /// Handles the reset password flow by challenging with the reset password policy.
     /// </summary>
+    /// <param name="options">Authentication endpoint options.</param>
     /// <param name="optionsMonitor">Microsoft Identity configuration options.</param>
-    /// <returns>Authentication challenge result with reset password policy.</returns>
+    /// <returns>Authentication challenge result with reset password policy, returning through the validation endpoint.</returns>
     private static IResult OpenIdConnectResetPassword(
+        AuthenticationEndpointRouteBuilderOptions options,
         IOptionsMonitor<MicrosoftIdentityOptions> optionsMonitor)
     {
-        var authenticationProperties = new AuthenticationProperties { RedirectUri = "/" };
+        var authenticationProperties = new AuthenticationProperties { RedirectUri = options.GetValidateRedirectUri("/") };
         authenticationProperties.Items["policy"] = optionsMonitor.Get("OpenIdConnect")
             .ResetPasswordPolicyId;
 
@@ -131,12 +134,14 @@ public static class AuthenticationEndpointRouteBuilderExtensions
     /// <summary>
     /// Handles the sign-up flow by challenging with the sign-up/sign-in policy.
     /// </summary>
+    /// <param name="options">Authentication endpoint options.</param>
     /// <param name="optionsMonitor">Microsoft Identity configuration options.</param>
-    /// <returns>Authentication challenge result with sign-up/sign-in policy.</returns>
+    /// <returns>Authentication challenge result with sign-up/sign-in policy, returning through the validation endpoint.</returns>
     private static IResult OpenIdConnectSignUp(
+        AuthenticationEndpointRouteBuilderOptions options,
         IOptionsMonitor<MicrosoftIdentityOptions> optionsMonitor)
     {
-        var authenticationProperties = new AuthenticationProperties { RedirectUri = "/" };
+        var authenticationProperties = new AuthenticationProperties { RedirectUri = options.GetValidateRedirectUri("/") };
         authenticationProperties.Items["policy"] = optionsMonitor.Get("OpenIdConnect")
             .SignUpSignInPolicyId;
 
@@ -154,10 +159,9 @@ public static class AuthenticationEndpointRouteBuilderExtensions
         AuthenticationEndpointRouteBuilderOptions options,
         string? returnUrl)
     {
-        var target = string.IsNullOrWhiteSpace(returnUrl) ? "/" : returnUrl;
         var authenticationProperties = new AuthenticationProperties
         {
-            RedirectUri = $"{options.ValidateRoute}?returnUrl={Uri.EscapeDataString(target)}",
+            RedirectUri = options.GetValidateRedirectUri(returnUrl),
         };
 
         return Results.Challenge(authenticationProperties, ["OpenIdConnect"]);
@@ -208,14 +212,16 @@ public static class AuthenticationEndpointRouteBuilderExtensions
     /// <summary>
     /// Handles the edit profile flow, ensuring user is already authenticated.
     /// </summary>
+    /// <param name="options">Authentication endpoint options.</param>
     /// <param name="httpContext">Current HTTP context.</param>
     /// <param name="optionsMonitor">Microsoft Identity configuration options.</param>
-    /// <returns>Authentication challenge for profile editing or redirect to sign-in.</returns>
+    /// <returns>Authentication challenge for profile editing or redirect to sign-in, returning through the validation endpoint.</returns>
     private static async Task<IResult> OpenIdConnectEditProfile(
+        AuthenticationEndpointRouteBuilderOptions options,
         HttpContext httpContext,
         IOptionsMonitor<MicrosoftIdentityOptions> optionsMonitor)
     {
-        var authenticationProperties = new AuthenticationProperties { RedirectUri = "/" };
+        var authenticationProperties = new AuthenticationProperties { RedirectUri = options.GetValidateRedirectUri("/") };
         var authenticateResult = await httpContext.AuthenticateAsync("OpenIdConnect");
         if (!authenticateResult.Succeeded)
             return Results.Challenge(authenticationProperties, ["OpenIdConnect"]);

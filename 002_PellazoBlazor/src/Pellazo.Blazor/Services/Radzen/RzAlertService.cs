@@ -18,7 +18,7 @@ public sealed class RzAlertService
 {
     /// <summary>
     /// Cancellation token source for managing auto-hide operations.
-    /// Used to cancel pending auto-hide tasks when new success alerts are shown.
+    /// Used to cancel a pending auto-hide task when another alert is shown or the alert is hidden.
     /// </summary>
     private CancellationTokenSource? _autoHideCts;
 
@@ -96,6 +96,7 @@ public sealed class RzAlertService
     /// <param name="style">The visual style of the alert (defaults to Info).</param>
     public void Show(string? title, string? text, AlertStyle style = AlertStyle.Info)
     {
+        _autoHideCts?.Cancel();
         Title = title;
         Text = text;
         AlertStyle = style;
@@ -112,6 +113,7 @@ public sealed class RzAlertService
     /// <param name="ex">The exception to display information for.</param>
     public void Show(Exception ex)
     {
+        _autoHideCts?.Cancel();
         var sb = new StringBuilder();
         Exception? current = ex;
         while (current != null)
@@ -137,11 +139,10 @@ public sealed class RzAlertService
     /// <param name="message">The success message to display.</param>
     public void ShowSuccess(string message)
     {
-        _autoHideCts?.Cancel();
+        Show(message, AlertStyle.Success);
         _autoHideCts = new CancellationTokenSource();
         var token = _autoHideCts.Token;
 
-        Show(message, AlertStyle.Success);
         Task.Delay(TimeSpan.FromSeconds(3), token)
             .ContinueWith(async t =>
             {
@@ -155,6 +156,7 @@ public sealed class RzAlertService
     /// </summary>
     public void Hide()
     {
+        _autoHideCts?.Cancel();
         IsVisible = false;
         OnChange?.Invoke();
     }

@@ -52,4 +52,14 @@ public sealed record AuthenticationEndpointRouteBuilderOptions {
     public string StatusRoute => $"/{Prefix}/{StatusPattern}";
 
     #endregion
+
+    #region Methods
+
+    /// <summary>
+    /// Gets the address the identity provider returns to: the validation endpoint, which then redirects to <paramref name="returnUrl"/> (by default <c>/</c>).
+    /// </summary>
+    public string GetValidateRedirectUri(string? returnUrl)
+        => $"{ValidateRoute}?returnUrl={Uri.EscapeDataString(string.IsNullOrWhiteSpace(returnUrl) ? "/" : returnUrl)}";
+
+    #endregion
 }

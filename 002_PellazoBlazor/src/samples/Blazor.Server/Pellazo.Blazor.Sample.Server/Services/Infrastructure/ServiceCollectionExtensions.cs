@@ -233,6 +233,18 @@ public static class ServiceCollectionExtensions
 
                     o.MapInboundClaims = false;
                     o.TokenValidationParameters.NameClaimType = "name";
+
+                    // A challenge that did not come from the sign-in endpoints (an authorization challenge) returns through Validate too.
+                    o.Events.OnRedirectToIdentityProvider = context =>
+                    {
+                        var endpoints = new AuthenticationEndpointRouteBuilderOptions();
+                        if (context.Properties.RedirectUri?.StartsWith(endpoints.ValidateRoute, StringComparison.OrdinalIgnoreCase) != true)
+                        {
+                            context.Properties.RedirectUri = endpoints.GetValidateRedirectUri(context.Properties.RedirectUri);
+                        }
+
+                        return Task.CompletedTask;
+                    };
                 })
                 .EnableTokenAcquisitionToCallDownstreamApi()
                 .AddInMemoryTokenCaches();

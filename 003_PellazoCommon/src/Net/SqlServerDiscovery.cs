@@ -41,7 +41,7 @@ public static class SqlServerDiscovery
 				}
 
 				// The reply starts with a 3-byte header: 0x05 and the length of the data.
-				var payload = Encoding.ASCII.GetString(response.Buffer, 3, Math.Max(response.Buffer.Length - 3, 0));
+				var payload = Encoding.ASCII.GetString(response.Buffer, 3, response.Buffer.Length - 3);
 
 				foreach (var instance in ParseBrowserResponse(payload))
 				{

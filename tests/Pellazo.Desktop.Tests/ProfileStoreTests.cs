@@ -110,6 +110,19 @@ public sealed class ProfileStoreTests : IDisposable
     }
 
     [Fact]
+    public async Task CancelledListLoad_LeavesTheStoredListWhole()
+    {
+        PlainProfile first = new() { Name = "First" }, second = new() { Name = "Second" };
+        await CreateStore<PlainProfile>().SaveProfileAsync(first);
+        var store = CreateStore<PlainProfile>();
+
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => store.GetProfileListAsync(new CancellationToken(true)));
+        await store.SaveProfileAsync(second);
+
+        Assert.Equal([first.GetIdentifier(), second.GetIdentifier()], await CreateStore<PlainProfile>().GetProfileListAsync());
+    }
+
+    [Fact]
     public async Task MissingValueTypeSetting_LoadsAsDefault()
     {
         var settings = new PluginSettingsFileStore("Company", "App", _baseFolder);

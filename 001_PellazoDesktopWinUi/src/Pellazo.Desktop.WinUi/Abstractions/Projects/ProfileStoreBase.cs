@@ -70,6 +70,11 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
    private readonly Dictionary<Guid, TProfile> _profileCache = [];
 
    /// <summary>
+   /// プロファイルの一覧のキャッシュの読み込みを直列化するセマフォ
+   /// </summary>
+   private readonly SemaphoreSlim _listCacheLock = new(1, 1);
+
+   /// <summary>
    /// プロファイルの一覧を非同期で取得する
    /// </summary>
    /// <param name="cancellationToken">取消トークン</param>
@@ -300,12 +305,21 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
    {
       if (_listCache is null)
       {
-         _listCache = [];
+         await _listCacheLock.WaitAsync(cancellationToken);
+         try
+         {
+            if (_listCache is null)
+            {
+               var identifiers = await SettingsStore.LoadAsync<List<NamedIdentifier>>(
+                  PluginIdentity.Id, ListKey, cancellationToken) ?? [];
 
-         var identifiers = await SettingsStore.LoadAsync<List<NamedIdentifier>>(
-            PluginIdentity.Id, ListKey, cancellationToken) ?? [];
-
-         _listCache = identifiers.ToDictionary(l => l.Guid);
+               _listCache = identifiers.ToDictionary(l => l.Guid);
+            }
+         }
+         finally
+         {
+            _listCacheLock.Release();
+         }
       } // if 初期化されていない場合
    } // task LoadProfileListCacheAsync
 

@@ -60,6 +60,17 @@ public class CardAndLayoutTests : BlazorTestContext
     }
 
     [Fact]
+    public void Stack_AddsItsWidthAfterTheCallersStyle()
+    {
+        var cut = Render<RzStack>(p => p
+            .Add(s => s.Style, "color: red")
+            .Add(s => s.Width, "5rem")
+            .Add(s => s.WidthMode, WidthMode.Maximum));
+
+        Assert.Contains("color: red; max-width: 5rem;", cut.Find(".rz-stack").GetAttribute("style"));
+    }
+
+    [Fact]
     public void Text_ColoursItsForegroundAndBackground()
     {
         var cut = Render<RzText>(p => p

@@ -56,7 +56,7 @@ namespace Pellazo.Blazor.Components.Radzen.Stacks
                 return widthStyle;
             }
 
-            return $"{base.Style.TrimEnd()} {widthStyle}";
+            return $"{base.Style.TrimEnd().TrimEnd(';')}; {widthStyle}";
         }
     }
 }

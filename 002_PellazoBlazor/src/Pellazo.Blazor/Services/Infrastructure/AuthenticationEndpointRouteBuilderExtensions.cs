@@ -320,6 +320,16 @@ public static class AuthenticationEndpointRouteBuilderExtensions
         var identityApplication = await callbacks.TryGetIdentityApplicationAsync(
             identityGuid, applicationGuid);
 
+        // Associate existing identity with current application if not yet associated
+        if (identityApplication is null)
+        {
+            if (await callbacks.TryAddIdentityApplicationAsync(identityGuid, applicationGuid) is null)
+                return StatusCode.AddIdentityApplicationFailed;
+
+            identityApplication = await callbacks.TryGetIdentityApplicationAsync(
+                identityGuid, applicationGuid);
+        }
+
         if (identityApplication is null)
             return StatusCode.GetIdentityApplicationFailed;
 

@@ -34,9 +34,10 @@ public static class ArrayExtensions {
 
         comparer ??= EqualityComparer<T>.Default;
 
-        // Fast path: if no element needs virtual dispatch and we use the default comparer,
+        // Fast path: if the element is a non-floating primitive and we use the default comparer,
         // we can do raw byte-wise comparison.
         if (!RuntimeHelpers.IsReferenceOrContainsReferences<T>() &&
+            typeof(T).IsPrimitive && typeof(T) != typeof(float) && typeof(T) != typeof(double) &&
             ReferenceEquals(comparer, EqualityComparer<T>.Default)
            ) {
             int byteLength = total * Unsafe.SizeOf<T>();

@@ -68,6 +68,7 @@ public class ClausewitzTests
         [ClausewitzName("day")] public DayOfWeek Day { get; set; }
         [ClausewitzName("level")] public int? Level { get; set; }
         [ClausewitzName("tag")] public List<string> Tags { get; set; } = [];
+        [ClausewitzName("trait")] public List<string> Traits { get; } = [];
         [ClausewitzName("cost")] public Cost? Cost { get; set; }
         [ClausewitzName("modifier")] public ClausewitzNamedCollection? Modifier { get; set; }
     }
@@ -91,6 +92,7 @@ public class ClausewitzTests
                 level = MAX_LEVEL
                 tag = infantry
                 tag = elite
+                trait = brave
                 cost = { gold = 12.5 }
                 modifier = { morale = 1 }
             }
@@ -107,6 +109,7 @@ public class ClausewitzTests
         Assert.Equal(DayOfWeek.Friday, unit.Day);
         Assert.Equal(7, unit.Level);
         Assert.Equal(["infantry", "elite"], unit.Tags);
+        Assert.Equal(["brave"], unit.Traits);
         Assert.Equal(12.5m, unit.Cost?.Gold);
         Assert.Equal(1, unit.Modifier?.Query().GetInt32("morale"));
     }

@@ -34,7 +34,7 @@ public static class ClausewitzBinder
         var properties = target
             .GetType()
             .GetProperties(BindingFlags.Instance | BindingFlags.Public)
-            .Where(x => x.CanWrite);
+            .Where(x => x.CanWrite || (x.CanRead && TryGetListElementType(x.PropertyType, out _)));
 
         foreach (var property in properties)
         {

@@ -102,6 +102,7 @@ public class TextTests
         Read = 1,
         Write = 2,
         ReadWrite = Read | Write,
+        All = ~0,
     }
 
     [Theory]
@@ -121,6 +122,8 @@ public class TextTests
         Assert.True(EnumHelper.HasAllFlagsSet(Rights.ReadWrite));
         Assert.True(EnumHelper.HasExactlyOneFlagSet(Rights.Write));
         Assert.True(EnumHelper.HasNoFlagsSet(Rights.None));
+        Assert.True(EnumHelper.HasAllFlagsSet(Rights.All));
+        Assert.True(EnumHelper.HasMultipleFlagsSet(Rights.All));
         Assert.Equal("Read Write", EnumHelper.GetDictionaryWithDefaultText<Rights>()[Rights.ReadWrite]);
     }
 

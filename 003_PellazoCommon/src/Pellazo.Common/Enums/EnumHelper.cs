@@ -76,7 +76,7 @@ public static class EnumHelper
 
 	public static string GetJoinedFlagsEnumTexts<TEnum>(TEnum value) where TEnum : struct, Enum
 	{
-		var bits = Convert.ToUInt64(value);
+		var bits = ToBits(value);
 		var cachedFlags = EnumCache<TEnum>.AtomicFlags;
 		var sb = new StringBuilder();
 
@@ -98,7 +98,7 @@ public static class EnumHelper
 
 	private static class EnumCache<TEnum> where TEnum : struct, Enum
 	{
-		public static readonly (ulong Bit, string Text)[] AtomicFlags = [.. Enum.GetValues<TEnum>().Cast<TEnum>().Select(f => Convert.ToUInt64(f)).Where(BitOperations.IsPow2).Select(f => (f, GetDefaultEnumText(((TEnum)Enum.ToObject(typeof(TEnum), f))))),];
+		public static readonly (ulong Bit, string Text)[] AtomicFlags = [.. Enum.GetValues<TEnum>().Cast<TEnum>().Select(f => ToBits(f)).Where(BitOperations.IsPow2).Select(f => (f, GetDefaultEnumText(((TEnum)Enum.ToObject(typeof(TEnum), f))))),];
 
 		public static readonly ulong AllFlags = AtomicFlags.Aggregate(0UL, (acc, entry) => acc | entry.Bit);
 	}
@@ -106,12 +106,12 @@ public static class EnumHelper
 	// Enum checks
 	public static bool HasNoFlagsSet<TEnum>(TEnum value) where TEnum : Enum
 	{
-		return Convert.ToUInt64(value) == 0;
+		return ToBits(value) == 0;
 	}
 
 	public static bool HasAnyFlagsSet<TEnum>(TEnum value) where TEnum : Enum
 	{
-		return Convert.ToUInt64(value) != 0;
+		return ToBits(value) != 0;
 	}
 
 	public static bool HasMultipleFlagsSet<TEnum>(TEnum value) where TEnum : Enum
@@ -121,9 +121,9 @@ public static class EnumHelper
 
 	public static bool HasAllFlagsSet<TEnum>(TEnum value) where TEnum : Enum
 	{
-		var allFlags = Enum.GetValues(typeof(TEnum)).Cast<TEnum>().Select(f => Convert.ToUInt64(f)).Where(BitOperations.IsPow2).Aggregate(0UL, (acc, f) => acc | f);
+		var allFlags = Enum.GetValues(typeof(TEnum)).Cast<TEnum>().Select(f => ToBits(f)).Where(BitOperations.IsPow2).Aggregate(0UL, (acc, f) => acc | f);
 
-		var bits = Convert.ToUInt64(value);
+		var bits = ToBits(value);
 		return allFlags != 0 && (bits & allFlags) == allFlags;
 	}
 
@@ -138,8 +138,17 @@ public static class EnumHelper
 		return CountSetBits(value) == 1;
 	}
 
+	private static ulong ToBits(Enum value) => Convert.GetTypeCode(value) switch
+	{
+		TypeCode.SByte => unchecked((byte)Convert.ToSByte(value)),
+		TypeCode.Int16 => unchecked((ushort)Convert.ToInt16(value)),
+		TypeCode.Int32 => unchecked((uint)Convert.ToInt32(value)),
+		TypeCode.Int64 => unchecked((ulong)Convert.ToInt64(value)),
+		_ => Convert.ToUInt64(value),
+	};
+
 	private static int CountSetBits<TEnum>(TEnum value) where TEnum : Enum
 	{
-		return BitOperations.PopCount(Convert.ToUInt64(value));
+		return BitOperations.PopCount(ToBits(value));
 	}
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Numerics;
 using System.Reflection;
 using Pellazo.Common.Factories;
@@ -75,7 +76,7 @@ public partial class MinMax<T>
             // Fallback to name
             return Enum.Parse(targetType, value, ignoreCase: true);
         }
-        return Convert.ChangeType(value, targetType);
+        return Convert.ChangeType(value, targetType, CultureInfo.InvariantCulture);
     }
 
     public bool Track(T value)

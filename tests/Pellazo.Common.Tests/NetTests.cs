@@ -129,7 +129,12 @@ public class NetTests
     private sealed class ItemClient : RestClientBase
     {
         public ItemClient(HttpMessageHandler handler)
-            : base("http://127.0.0.1/api", "token", new HttpClient(handler))
+            : this("http://127.0.0.1/api", new HttpClient(handler))
+        {
+        }
+
+        public ItemClient(string baseUrl, HttpClient httpClient)
+            : base(baseUrl, "token", httpClient)
         {
             InitialRetryDelay = MaxRetryDelay = TimeSpan.FromMilliseconds(1);
         }
@@ -151,6 +156,20 @@ public class NetTests
         var request = Assert.Single(handler.Requests);
         Assert.Equal("http://127.0.0.1/api/items?ids%5B0%5D=1&ids%5B1%5D=2&name=a%20b&filter.from=3", request.RequestUri!.AbsoluteUri);
         Assert.Equal("Bearer token", request.Headers.Authorization?.ToString());
+    }
+
+    [Fact]
+    public async Task RestClient_SharedHttpClientSendsEachClientToItsOwnBaseUrl()
+    {
+        var handler = new StubHandler(HttpStatusCode.OK, "[]");
+        using var httpClient = new HttpClient(handler);
+        using var first = new ItemClient("http://127.0.0.1/first", httpClient);
+        using var second = new ItemClient("http://127.0.0.1/second", httpClient);
+
+        await first.GetItemsAsync(new { });
+        await second.GetItemsAsync(new { });
+
+        Assert.Equal(["/first/items", "/second/items"], handler.Requests.Select(r => r.RequestUri!.AbsolutePath));
     }
 
     [Theory]

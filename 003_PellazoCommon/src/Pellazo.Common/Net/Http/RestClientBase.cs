@@ -61,7 +61,7 @@ public abstract class RestClientBase : IDisposable
             return AppendQuery(absoluteUri, query);
         }
 
-        var baseUri = HttpClient.BaseAddress ?? new Uri(_baseUrl + "/", UriKind.Absolute);
+        var baseUri = new Uri(_baseUrl + "/", UriKind.Absolute);
         var relative = new Uri(baseUri, path.TrimStart('/'));
         return AppendQuery(relative, query);
     }
@@ -579,7 +579,7 @@ public abstract class RestClientBase : IDisposable
                 _disposeHttpClient = true;
             }
 
-            if (_httpClient.BaseAddress == null)
+            if (_disposeHttpClient && _httpClient.BaseAddress == null)
             {
                 _httpClient.BaseAddress = EnsureTrailingSlash(new Uri(_baseUrl, UriKind.Absolute));
             }

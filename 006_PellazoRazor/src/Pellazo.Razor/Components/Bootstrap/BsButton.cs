@@ -61,6 +61,7 @@ public class BsButton : Button<BsButtonViewModel>
                 __builder.AddAttribute(23, "aria-pressed", IsToggle ? (IsToggleActive ? "true" : null) : null);
                 __builder.AddAttribute(24, "data-bs-toggle", IsToggle ? "button" : null);
                 __builder.AddMultipleAttributes(25, AdditionalAttributes);
+                __builder.AddAttribute(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClick));
                 if (!string.IsNullOrWhiteSpace(EffectiveViewModel.StartDecorationIcon))
                 {
                     __builder.AddContent(26, RenderUtils.BuildFontAwesomeIcon(UwOptions, EffectiveViewModel.StartDecorationIcon, Margins.End));

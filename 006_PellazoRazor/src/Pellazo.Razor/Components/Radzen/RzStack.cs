@@ -51,6 +51,7 @@ public sealed class RzStack : RadzenStack
             return generated;
         }
 
-        return $"{base.Style.TrimEnd()} {generated}";
+        var existing = base.Style.TrimEnd();
+        return existing.EndsWith(';') ? $"{existing} {generated}" : $"{existing}; {generated}";
     }
 }

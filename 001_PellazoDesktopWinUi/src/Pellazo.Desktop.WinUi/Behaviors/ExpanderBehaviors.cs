@@ -44,7 +44,7 @@ public static class ExpanderBehaviors
         }
     }
     
-    private static void OnExpanderExpanding(Expander sender, ExpanderExpandingEventArgs d)
+    private static void OnExpanderExpanding(Expander sender, ExpanderExpandingEventArgs e)
     {
         // Collapse the sibling expanders that share the immediate visual parent
         var parent = VisualTreeHelper.GetParent(sender);

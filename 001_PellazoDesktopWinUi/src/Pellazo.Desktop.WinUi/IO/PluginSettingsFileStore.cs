@@ -67,13 +67,13 @@ public class PluginSettingsFileStore(string companyName, string appName, string?
 
     public async ValueTask<object?> LoadAsync(Type type, string pluginId, string key, CancellationToken cancellationToken = default)
     {
-        var dic = await ReadJsonFileAsync<JsonElement>(pluginId, isSecret:false, cancellationToken);
+        var dictionary = await ReadJsonFileAsync<JsonElement>(pluginId, isSecret:false, cancellationToken);
 
-        if (!dic.TryGetValue(key, out var v))
+        if (!dictionary.TryGetValue(key, out var value))
         {
             return null;
         }
-        return JsonSerializer.Deserialize(v, type, _jsonOptions);
+        return JsonSerializer.Deserialize(value, type, _jsonOptions);
     }
 
     public async ValueTask<T?> LoadAsync<T>(string pluginId, string key, CancellationToken cancellationToken = default)

@@ -99,14 +99,14 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
    /// <returns>プロファイル</returns>
    public async Task<TProfile> LoadProfileAsync(Guid guid, CancellationToken cancellationToken = default)
    {
-      var project = await LoadCoreAsync(guid, cancellationToken).ConfigureAwait(false);
+      var profile = await LoadCoreAsync(guid, cancellationToken).ConfigureAwait(false);
 
       // 最近使用した項目のストアにも加える
       if (this is IRecentIdentifierStore recentIdentifierStore)
          await recentIdentifierStore
-         .AddToRecentListAsync(project.GetIdentifier(), cancellationToken).ConfigureAwait(false);
+         .AddToRecentListAsync(profile.GetIdentifier(), cancellationToken).ConfigureAwait(false);
 
-      return project;
+      return profile;
    } // func LoadProfileAsync
 
    /// <summary>
@@ -150,18 +150,18 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
    {
       await LoadProfileListCacheAsync(cancellationToken);
 
-      if (_profileCache.TryGetValue(guid, out var project)) return project;
+      if (_profileCache.TryGetValue(guid, out var profile)) return profile;
 
       // プロファイルのキー接頭辞を生成する
-      var projectBaseKey = GetProfileBaseKey(guid);
+      var profileBaseKey = GetProfileBaseKey(guid);
 
-      project = new TProfile { Guid = guid, Name = await GetProfileNameAsync(guid, cancellationToken) };
+      profile = new TProfile { Guid = guid, Name = await GetProfileNameAsync(guid, cancellationToken) };
 
       var properties = GetIncludedProperties();
 
       foreach (var property in properties)
       {
-         var propertyKey = projectBaseKey + ":" + property.Name;
+         var propertyKey = profileBaseKey + ":" + property.Name;
 
          // 秘密情報の場合
          if (Attribute.IsDefined(property, ProfileSecretAttributeType, true))
@@ -169,7 +169,7 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
             var propertyValue = await SettingsStore.LoadSecretAsync(
                property.PropertyType, PluginIdentity.Id, propertyKey, cancellationToken);
 
-            property.SetValue(project, propertyValue);
+            property.SetValue(profile, propertyValue);
          } // if 秘密情報の場合
          // 秘密情報ではない場合
          else
@@ -177,14 +177,14 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
             var propertyValue = await SettingsStore.LoadAsync(
                property.PropertyType, PluginIdentity.Id, propertyKey, cancellationToken);
 
-            property.SetValue(project, propertyValue);
+            property.SetValue(profile, propertyValue);
          } // if 秘密情報ではない場合
       } // foreach
 
       // プロファイルの識別子をキャッシュに加えて読み込んだプロファイルを返す
-      _profileCache[guid] = project;
+      _profileCache[guid] = profile;
 
-      return project;
+      return profile;
    } // task LoadCoreAsync
 
    /// <summary>
@@ -195,13 +195,13 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
    protected async Task SaveCoreAsync(TProfile profile, CancellationToken cancellationToken = default)
    {
       // プロファイルのキー接頭辞を生成する
-      var projectBaseKey = GetProfileBaseKey(profile.Guid);
+      var profileBaseKey = GetProfileBaseKey(profile.Guid);
 
       var properties = GetIncludedProperties();
 
       foreach (var property in properties)
       {
-         var propertyKey = projectBaseKey + ":" + property.Name;
+         var propertyKey = profileBaseKey + ":" + property.Name;
          var isSecret = Attribute.IsDefined(property, ProfileSecretAttributeType, true);
          var propertyValue = property.GetValue(profile);
 
@@ -236,7 +236,7 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
    protected async Task DeleteCoreAsync(TProfile profile, CancellationToken cancellationToken = default)
    {
       // プロファイルのキー接頭辞を生成する
-      var projectBaseKey = GetProfileBaseKey(profile.Guid);
+      var profileBaseKey = GetProfileBaseKey(profile.Guid);
 
       await LoadProfileListCacheAsync(cancellationToken);
 
@@ -252,7 +252,7 @@ public abstract class ProfileStoreBase<TProfile> : IProfileStore<TProfile>
 
       foreach (var property in properties)
       {
-         var key = projectBaseKey + ":" + property.Name;
+         var key = profileBaseKey + ":" + property.Name;
 
          // 秘密情報の場合
          if (Attribute.IsDefined(property, ProfileSecretAttributeType, true))

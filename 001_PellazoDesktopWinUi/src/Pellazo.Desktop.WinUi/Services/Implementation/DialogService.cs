@@ -147,12 +147,10 @@ public class DialogService : IDialogService
     /// <returns>Task that completes when user dismisses the error dialog.</returns>
     public async Task ShowExceptionDialogAsync(Exception ex)
     {
-        var content = ex.Message;
-
         await BuildContentDialog(
             ex.GetType().Name, 
             "\uE783", 
-            content, 
+            ex.Message, 
             primaryButtonText: null, 
             secondaryButtonText: null,
             Localization.CloseCommand).ShowAsync();
@@ -179,7 +177,7 @@ public class DialogService : IDialogService
         string? secondaryButtonText,
         string? closeButtonText)
     {
-        var dialog = new ContentDialog
+        return new ContentDialog
         {
             CloseButtonText = closeButtonText,
             Content = content,
@@ -190,7 +188,6 @@ public class DialogService : IDialogService
             Title = BuildTitlePanel(title, glyph),
             XamlRoot = this.XamlRoot
         };
-        return dialog;
     }
 
     /// <summary>
@@ -270,7 +267,7 @@ public class DialogService : IDialogService
         PickerLocationId suggestedStartLocation = PickerLocationId.ComputerFolder,
         PickerViewMode viewMode = PickerViewMode.Thumbnail,
         IEnumerable<string>? fileTypeFilters = null,
-        IntPtr hWnd = (IntPtr)0)
+        IntPtr hWnd = 0)
     {
         if (hWnd == IntPtr.Zero && _hWnd == IntPtr.Zero)
         {
@@ -310,7 +307,7 @@ public class DialogService : IDialogService
     /// <returns>A <see cref="Task"/> that represents the asynchronous operation, returning either the chosen folder path or <c>null</c>.</returns>
     public async Task<string?> ShowFolderPickerAsync(
         PickerLocationId suggestedStartLocation = PickerLocationId.ComputerFolder,
-        IntPtr hWnd = (IntPtr)0)
+        IntPtr hWnd = 0)
     {
         if (hWnd == IntPtr.Zero && _hWnd == IntPtr.Zero)
         {

@@ -104,8 +104,8 @@ internal sealed class DataObjectRenderer
         using var stream = _assembly.GetManifestResourceStream(resourceName) ?? throw new FileNotFoundException($"Resource stream '{filename}' could not be opened.");
 
         // Read and return template file structure.
-        using var utf8Encoding = new StreamReader(stream, Encoding.UTF8, true);
-        return utf8Encoding.ReadToEnd();
+        using var reader = new StreamReader(stream, Encoding.UTF8, true);
+        return reader.ReadToEnd();
     }
 
     private string GetNamespace(ObjectType type)

@@ -21,10 +21,10 @@ internal sealed class NamespaceHelper
         var separator = formatAsFilesystemPath ? System.IO.Path.DirectorySeparatorChar : '.';
 
         var rootNamespaceName = formatAsFilesystemPath ? string.Empty : Project.OutputSettings.RootNamespace;
-        var dshNamespaceName = type.DddLayerName();
+        var dddLayerName = type.DddLayerName();
         var subNamespaceName = type.PathString(separator, Project.Options.IncludeDatabaseNameInNamespace, Project.GetDatabaseName(), objectName);
 
-        string[] @namespace = [rootNamespaceName, dshNamespaceName, subNamespaceName];
+        string[] @namespace = [rootNamespaceName, dddLayerName, subNamespaceName];
         return string.Join(separator, @namespace.Where(part => part.Length > 0)).TrimEnd('.');
     }
 }

@@ -129,7 +129,7 @@ internal sealed class VersionManagerWorker
             .Distinct()
             .ToArray();
 
-        ProgressInfo bapState = new()
+        ProgressInfo state = new()
         {
             Minimum = 0,
             Maximum = csprojFiles.Length,
@@ -138,23 +138,22 @@ internal sealed class VersionManagerWorker
 
         foreach (string csprojFile in csprojFiles)
         {
-            bapState.Value++;
-            bapState.Message = csprojFile;
-            progress?.Report(bapState);
+            state.Value++;
+            state.Message = csprojFile;
+            progress?.Report(state);
 
             string fullCsprojFile = _projectModel.Directory + csprojFile;
-            string fullFilePath = Path.Join(fullCsprojFile);
             string outputDirectory = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(csprojFile));
 
             Directory.CreateDirectory(outputDirectory);
 
             outputDirectories.Add(outputDirectory);
 
-            using Process? buildProcess = StartDotnetBuildProcess(fullFilePath, outputDirectory);
+            using Process? buildProcess = StartDotnetBuildProcess(fullCsprojFile, outputDirectory);
 
             if (buildProcess is null)
             {
-                result.Add(new(fullFilePath, false, false, "Could not start build process."));
+                result.Add(new(fullCsprojFile, false, false, "Could not start build process."));
 
                 continue;
             }

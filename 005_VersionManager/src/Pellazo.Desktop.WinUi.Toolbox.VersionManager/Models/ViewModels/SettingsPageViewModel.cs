@@ -58,8 +58,8 @@ public partial class SettingsPageViewModel : ObservableRecipient,
     }
 
     this.PackageSources.Clear();
-    var packageSourceListAsync = await this._packageSourceStore.GetProfileListAsync(cancellationToken);
-    foreach (var packageSource in packageSourceListAsync)
+    var packageSources = await this._packageSourceStore.GetProfileListAsync(cancellationToken);
+    foreach (var packageSource in packageSources)
     {
       this.PackageSources.Add(packageSource);
     }
@@ -82,19 +82,19 @@ public partial class SettingsPageViewModel : ObservableRecipient,
 
       this.VersionVariants.Add(new VersionVariantsFlagItemViewModel(
         versionVariant,
-        GetValue: () => this.AppliedTo,
-        SetValue: v => this.AppliedTo = v));
+        getValue: () => this.AppliedTo,
+        setValue: v => this.AppliedTo = v));
     }
 
-    this.SelectedPackageSource = packageSourceListAsync.SingleOrDefault(ps => ps.Guid == this.Project.PackageSourceGuid);
+    this.SelectedPackageSource = packageSources.SingleOrDefault(ps => ps.Guid == this.Project.PackageSourceGuid);
     this.Directory             = this.Project.Directory;
     this.Versioning            = this.Project.Versioning;
     this.AppliedTo             = this.Project.AppliedTo;
   }
 
-  public async void Receive(CurrentProfileChangedMessage<Project> project)
+  public async void Receive(CurrentProfileChangedMessage<Project> message)
   {
-    if (project.Value is null)
+    if (message.Value is null)
     {
       return;
     }

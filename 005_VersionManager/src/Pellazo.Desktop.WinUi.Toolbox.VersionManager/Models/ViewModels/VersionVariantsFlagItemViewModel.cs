@@ -4,9 +4,9 @@ public sealed class VersionVariantsFlagItemViewModel : FlagItemViewModel<global:
 {
   public VersionVariantsFlagItemViewModel(
     global::Pellazo.Desktop.WinUi.Toolbox.VersionManager.Models.Configuration.VersionVariants flag,
-    Func<global::Pellazo.Desktop.WinUi.Toolbox.VersionManager.Models.Configuration.VersionVariants> GetValue,
-    Action<global::Pellazo.Desktop.WinUi.Toolbox.VersionManager.Models.Configuration.VersionVariants> SetValue,
+    Func<global::Pellazo.Desktop.WinUi.Toolbox.VersionManager.Models.Configuration.VersionVariants> getValue,
+    Action<global::Pellazo.Desktop.WinUi.Toolbox.VersionManager.Models.Configuration.VersionVariants> setValue,
     string? displayName = null)
-    : base(flag, GetValue, SetValue, displayName)
+    : base(flag, getValue, setValue, displayName)
   { }
 }

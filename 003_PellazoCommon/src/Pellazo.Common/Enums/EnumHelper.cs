@@ -65,13 +65,13 @@ public static class EnumHelper
 		char current = name[i];
 		char previous = name[i - 1];
 
-		bool case1 = char.IsUpper(current) && char.IsLower(previous);
+		bool lowerToUpper = char.IsUpper(current) && char.IsLower(previous);
 
-		bool case2 = char.IsUpper(current) && char.IsUpper(previous) && (i + 1 < name.Length) && char.IsLower(name[i + 1]) && !((i + 2 < name.Length) && char.IsDigit(name[i + 2]));
+		bool acronymEnd = char.IsUpper(current) && char.IsUpper(previous) && (i + 1 < name.Length) && char.IsLower(name[i + 1]) && !((i + 2 < name.Length) && char.IsDigit(name[i + 2]));
 
-		bool case3 = char.IsLetter(current) && char.IsDigit(previous);
+		bool digitToLetter = char.IsLetter(current) && char.IsDigit(previous);
 
-		return case1 || case2 || case3;
+		return lowerToUpper || acronymEnd || digitToLetter;
 	}
 
 	public static string GetJoinedFlagsEnumTexts<TEnum>(TEnum value) where TEnum : struct, Enum

@@ -56,9 +56,9 @@ namespace Pellazo.Common.Templating
                 }
             }
 
-            if (node is ForeachNode featchNode)
+            if (node is ForeachNode foreachNode)
             {
-                if (featchNode.Body.Any(ContainsSetNode))
+                if (foreachNode.Body.Any(ContainsSetNode))
                 {
                     return true;
                 }

@@ -356,12 +356,12 @@ public abstract class RestClientBase : IDisposable
     {
         if (value is DateTime dateTime)
         {
-            return dateTime.ToString("O", CultureInfo.InvariantCulture);
+            return dateTime.ToString(DateTimeFormatString, CultureInfo.InvariantCulture);
         }
 
         if (value is DateTimeOffset dateTimeOffset)
         {
-            return dateTimeOffset.ToString("O", CultureInfo.InvariantCulture);
+            return dateTimeOffset.ToString(DateTimeFormatString, CultureInfo.InvariantCulture);
         }
 
         if (value is IFormattable formattable)

@@ -12,7 +12,7 @@ public static class WidthModeExtensions
             return null;
         }
 
-        string lhs = value switch
+        string property = value switch
         {
             WidthMode.Minimum => "min-width",
             WidthMode.Exact => "width",
@@ -20,6 +20,6 @@ public static class WidthModeExtensions
             _ => throw Exceptions.EnumValueNotSupported(nameof(WidthMode), value),
         };
 
-        return $"{lhs}: {width};";
+        return $"{property}: {width};";
     }
 }

@@ -122,7 +122,7 @@ public static class RadzenFilterMapper
         // For other operators, parse the value
         var value = SafeConvert.ToNullableParsable<T>(descriptor.FilterValue);
 
-        NumericFilter<T>? numberFilter = descriptor.FilterOperator switch
+        return descriptor.FilterOperator switch
         {
             FilterOperator.Equals => FilterFactory.CreateNumericFilterFrom(value, NullFiltering.Off),
             FilterOperator.LessThan or FilterOperator.LessThanOrEquals => FilterFactory
@@ -132,7 +132,6 @@ public static class RadzenFilterMapper
                 .CreateNumericFilterFrom<T>(value, null, NullFiltering.Off),
             _ => null
         };
-        return numberFilter;
     }
 
     private static GuidFilter CreateGuidFilter(FilterDescriptor descriptor) =>

@@ -137,7 +137,7 @@ public class RzCard : RzComponentBase
 			builder.AddComponentParameter(19, "Icon", HeaderIcon);
 			builder.AddComponentParameter(20, "IconColor", HeaderIconColor);
 			builder.AddComponentParameter(21, "IconSize", HeaderIconSize);
-			builder.AddComponentParameter(22, "IconStyle", (IconStyle?)GetHeaderIconStyle());
+			builder.AddComponentParameter(22, "IconStyle", GetHeaderIconStyle());
 			builder.AddComponentParameter(23, "TagName", HeaderTextTagName);
 			builder.AddComponentParameter(24, "Text", HeaderText);
 			builder.AddComponentParameter(25, "TextAlign", HeaderTextAlign);
@@ -152,7 +152,7 @@ public class RzCard : RzComponentBase
 			builder.AddComponentParameter(29, "Icon", TitleIcon);
 			builder.AddComponentParameter(30, "IconColor", TitleIconColor);
 			builder.AddComponentParameter(31, "IconSize", TitleIconSize);
-			builder.AddComponentParameter(32, "IconStyle", (IconStyle?)GetTitleIconStyle());
+			builder.AddComponentParameter(32, "IconStyle", GetTitleIconStyle());
 			builder.AddComponentParameter(33, "TagName", TitleTextTagName);
 			builder.AddComponentParameter(34, "Text", TitleText);
 			builder.AddComponentParameter(35, "TextAlign", TitleTextAlign);
@@ -199,7 +199,7 @@ public class RzCard : RzComponentBase
 			builder.AddComponentParameter(51, "Icon", FooterIcon);
 			builder.AddComponentParameter(52, "IconColor", FooterIconColor);
 			builder.AddComponentParameter(53, "IconSize", FooterIconSize);
-			builder.AddComponentParameter(54, "IconStyle", (IconStyle?)GetFooterIconStyle());
+			builder.AddComponentParameter(54, "IconStyle", GetFooterIconStyle());
 			builder.AddComponentParameter(55, "TagName", FooterTextTagName);
 			builder.AddComponentParameter(56, "Text", FooterText);
 			builder.AddComponentParameter(57, "TextAlign", FooterTextAlign);

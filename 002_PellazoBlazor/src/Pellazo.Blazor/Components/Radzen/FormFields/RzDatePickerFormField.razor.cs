@@ -171,7 +171,7 @@ public class RzDatePickerFormField<TValue> : RzDateTimeFormFieldBase<TValue>
         builder.AddComponentParameter(48, "TabIndex", TabIndex);
         builder.AddComponentParameter(49, "TimeOnly", TimeOnly);
         builder.AddComponentParameter(50, "UICulture", UICulture);
-        builder.AddComponentParameter(51, "Value", (object?)Value);
+        builder.AddComponentParameter(51, "Value", Value);
         builder.AddComponentParameter(52, "ValueChanged", ValueChanged);
         builder.AddComponentParameter(53, "ValueExpression", ValueExpression);
         builder.AddComponentParameter(54, "Visible", Visible);

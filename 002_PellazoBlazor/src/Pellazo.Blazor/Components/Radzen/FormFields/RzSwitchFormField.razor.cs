@@ -40,17 +40,17 @@ public class RzSwitchFormField : RzFormFieldBase<bool>
 
     private IReadOnlyDictionary<string, object>? MergedAttributes {
         get {
-            var _attributes = Attributes is null
+            var attributes = Attributes is null
                 ? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
                 : new Dictionary<string, object>(Attributes, StringComparer.OrdinalIgnoreCase);
-            string? _css = null;
-            if (_attributes.TryGetValue("class", out var _objValue)) {
-                _css = _objValue?.ToString();
+            string? existingClass = null;
+            if (attributes.TryGetValue("class", out var classValue)) {
+                existingClass = classValue?.ToString();
             }
-            _attributes["class"] = string.IsNullOrWhiteSpace(_css)
+            attributes["class"] = string.IsNullOrWhiteSpace(existingClass)
                 ? RequiredCssClasses
-                : _css + " " + RequiredCssClasses;
-            return _attributes;
+                : existingClass + " " + RequiredCssClasses;
+            return attributes;
         }
     }
 

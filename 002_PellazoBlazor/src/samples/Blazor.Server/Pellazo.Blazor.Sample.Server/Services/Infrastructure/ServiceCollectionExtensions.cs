@@ -259,7 +259,7 @@ public static class ServiceCollectionExtensions
             a.Events.OnSigningIn = context =>
             {
                 context.Properties.IsPersistent = true;
-                context.Properties.ExpiresUtc = DateTimeOffset.UtcNow.AddDays(30);
+                context.Properties.ExpiresUtc = DateTimeOffset.UtcNow.AddDays(AuthenticationCookieValidityDays);
                 return Task.CompletedTask;
             };
         });
@@ -284,10 +284,10 @@ public static class ServiceCollectionExtensions
         services.AddSingleton(sp =>
         {
             // Create the ClientSecretCredential.
-            var credentials = BuildAzureStorageClientSecretCredential(sp, out var c);
+            var credentials = BuildAzureStorageClientSecretCredential(sp, out var settings);
 
             // Create and return the BlobServiceClient.
-            return new BlobServiceClient(c.AccountUri, credentials, null);
+            return new BlobServiceClient(settings.AccountUri, credentials, null);
         });
     }
 
@@ -304,10 +304,10 @@ public static class ServiceCollectionExtensions
         services.AddSingleton(sp =>
         {
             // Create the ClientSecretCredential.
-            var credentials = BuildAzureStorageClientSecretCredential(sp, out var c);
+            var credentials = BuildAzureStorageClientSecretCredential(sp, out var settings);
 
             // Create and return the QueueClient with credentials.
-            var queueUri = new Uri($"{c.AccountUri.Scheme}://{c.AccountUri.Host.Replace(".blob.", ".queue.")}/{c.Queue}");
+            var queueUri = new Uri($"{settings.AccountUri.Scheme}://{settings.AccountUri.Host.Replace(".blob.", ".queue.")}/{settings.Queue}");
             var queueClientOptions = new QueueClientOptions(QueueClientOptions.ServiceVersion.V2025_07_05)
             {
                 MessageEncoding = QueueMessageEncoding.Base64

@@ -51,7 +51,6 @@ public sealed class RzStack : RadzenStack
             return generated;
         }
 
-        var existing = base.Style.TrimEnd();
-        return existing.EndsWith(';') ? $"{existing} {generated}" : $"{existing}; {generated}";
+        return $"{base.Style.TrimEnd().TrimEnd(';')}; {generated}";
     }
 }

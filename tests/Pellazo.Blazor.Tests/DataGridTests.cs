@@ -78,7 +78,8 @@ public class DataGridTests : BlazorTestContext
     [InlineData(FilterOperator.Equals, StringMatching.ExactMatch)]
     [InlineData(FilterOperator.EndsWith, StringMatching.End)]
     [InlineData(FilterOperator.Contains, StringMatching.Contains)]
-    [InlineData(FilterOperator.DoesNotContain, StringMatching.Contains)]
+    [InlineData(FilterOperator.DoesNotContain, StringMatching.NotContains)]
+    [InlineData(FilterOperator.NotEquals, StringMatching.NotExactMatch)]
     public void FilterMapper_MapsTheStringOperators(FilterOperator op, StringMatching expected)
     {
         var args = new LoadDataArgs { Filters = [new FilterDescriptor { Property = "Name", FilterValue = "x", FilterOperator = op }] };

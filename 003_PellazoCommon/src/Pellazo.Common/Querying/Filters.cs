@@ -23,6 +23,8 @@ public enum StringMatching
 	Start,
 	End,
 	Contains,
+	NotExactMatch,
+	NotContains,
 }
 
 /// <summary>

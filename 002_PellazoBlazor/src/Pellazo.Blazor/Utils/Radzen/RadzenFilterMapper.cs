@@ -151,6 +151,8 @@ public static class RadzenFilterMapper
             FilterOperator.Equals => StringMatching.ExactMatch,
             FilterOperator.StartsWith => StringMatching.Start,
             FilterOperator.EndsWith => StringMatching.End,
+            FilterOperator.NotEquals => StringMatching.NotExactMatch,
+            FilterOperator.DoesNotContain => StringMatching.NotContains,
             _ => StringMatching.Contains,
         };
         return FilterFactory.CreateStringFilterFrom(value, matching, caseSensitive: true);

@@ -75,6 +75,8 @@ public sealed class CountryFilter : QueryFilterBase
             StringMatching.ExactMatch => value.Equals(filter.Value, comparison),
             StringMatching.Start => value.StartsWith(filter.Value, comparison),
             StringMatching.End => value.EndsWith(filter.Value, comparison),
+            StringMatching.NotExactMatch => !value.Equals(filter.Value, comparison),
+            StringMatching.NotContains => !value.Contains(filter.Value, comparison),
             _ => value.Contains(filter.Value, comparison),
         };
     }

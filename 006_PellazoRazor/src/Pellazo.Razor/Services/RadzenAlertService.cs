@@ -98,9 +98,11 @@ public sealed class RadzenAlertService
 	/// <param name="style">The <see cref="AlertStyle"/> to use. Defaults to <see cref="AlertStyle.Info"/>.</param>
 	public void Show(string title, string text, AlertStyle style = AlertStyle.Info)
 	{
+		_autoHideCts?.Cancel();
 		Title = title;
 		Text = text;
 		AlertStyle = style;
+		AllowClose = true;
 		IsVisible = true;
 		OnChange?.Invoke();
 	}
@@ -113,6 +115,7 @@ public sealed class RadzenAlertService
 	/// <param name="ex">The <see cref="Exception"/> to show as text.</param>
 	public void Show(Exception ex)
 	{
+		_autoHideCts?.Cancel();
 		var text = new StringBuilder();
 		var innerEx = ex;
 
@@ -138,11 +141,10 @@ public sealed class RadzenAlertService
 	/// <param name="message">The content.</param>
 	public void ShowSuccess(string message)
 	{
+		Show(message, AlertStyle.Success);
 		_autoHideCts?.Cancel();
 		_autoHideCts = new CancellationTokenSource();
 		var ct = _autoHideCts.Token;
-
-		Show(message, AlertStyle.Success);
 
 		// Start delayed task using "detached" continuation
 		_ = Task.Delay(TimeSpan.FromSeconds(3), ct)

@@ -475,7 +475,7 @@ public static class Terminal
     /// </summary>
     /// <param name="header">The header. Null to skip.</param>
     public static T? Menu<T>(string? header = null, bool includeCancel = true, string? query = null, string? cancelText = null)
-        where T : Enum
+        where T : struct, Enum
     {
         T[] values = (T[])Enum.GetValues(typeof(T));
         StartMenu(header);

@@ -142,7 +142,6 @@ public sealed class RadzenAlertService
 	public void ShowSuccess(string message)
 	{
 		Show(message, AlertStyle.Success);
-		_autoHideCts?.Cancel();
 		_autoHideCts = new CancellationTokenSource();
 		var ct = _autoHideCts.Token;
 
